@@ -286,7 +286,7 @@ namespace TalviNo
                 WaterHeading = "North";
                 WindHeading = "North";
                 TonnageSelection = "Low Displacement (5 to 15 tons)";
-                WindGust = "Wind Gusts Off";
+                WindGust = "Wind Gust Off";
 
                 // Create a writer.
                 using (System.IO.StreamWriter writer = new System.IO.StreamWriter("settings.txt"))
@@ -693,7 +693,7 @@ namespace TalviNo
                     WaterHeading = "North";
                     WindHeading = "North";
                     TonnageSelection = "Low Displacement (5 to 15 tons)";
-                    WindGust = "Wind Gusts Off";
+                    WindGust = "Wind Gust Off";
 
                     // Create a writer.
                     using (System.IO.StreamWriter writer = new System.IO.StreamWriter("settings.txt"))
