@@ -80,6 +80,7 @@ namespace TalviNo.Tests {
 			Assert.Equal(bowY + 1.92 * boatLength + Get<int>(sim, "em_w") / 4, Get<double>(sim, "boatY"), 6);
 			Assert.Equal(bowX, Get<double>(sim, "boatX"), 6);
 		}
+
 		protected static void Tick(Form form, int times = 1) {
 			Timer timer = Get<Timer>(form, "moveBoat");
 			for (int i = 0; i < times; i++) {
