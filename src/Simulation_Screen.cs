@@ -2526,9 +2526,9 @@ namespace TalviNo {
 				int bottomLeftDock;
 				int bottomRightDock;
 				topLeftDock = wp[0];
-				topRightDock = wp[75];
+				topRightDock = wp[100];
 				bottomLeftDock = wp[0];
-				bottomRightDock = wp[75];
+				bottomRightDock = wp[100];
 				double questionTopLeft = 0;
 				double questionTopRight = 0;
 				double questionBottomLeft = 0;
@@ -2551,10 +2551,10 @@ namespace TalviNo {
 						if (topCollision(xDotCoordinate, yDotCoordinate, topLeftDock, topRightDock, hp[3])) {
 							collisionResult = 2;
 						}
-						if (rightCollision(xDotCoordinate, yDotCoordinate, hp[0], hp[100], wp[73])) {
+						if (rightCollision(xDotCoordinate, yDotCoordinate, hp[0], hp[100], wp[98])) {
 							collisionResult = 4;
 						}
-						if (bottomCollision(xDotCoordinate, yDotCoordinate, bottomLeftDock, bottomRightDock, hp[97])) {
+						if (bottomCollision(xDotCoordinate, yDotCoordinate, bottomLeftDock, bottomRightDock, hp[57])) {
 							collisionResult = 8;
 						}
 						// Collisions with Large Piers

@@ -68,17 +68,19 @@ namespace TalviNo.Tests {
 			Click(form, Wp(form, 79) + 1, Hp(form, 61) + 1);
 		}
 
-		// Puts the boat's bow, heading north, just inside the lower edge of an obstacle and runs one tick:
-		// the boat is pushed back south by a quarter em and keeps its heading.
-		protected static void Bump(Simulation_Screen sim, double bowX, double bowY) {
+		// Puts the boat's bow, heading north or the given way, just inside the facing edge of an obstacle and runs one tick:
+		// the boat is pushed straight back by a quarter em and keeps its heading.
+		protected static void Bump(Simulation_Screen sim, double bowX, double bowY, double heading = 3 * Math.PI / 2) {
 			float boatLength = Get<float>(sim, "boatLength");
-			Set(sim, "boatHeading", 3 * Math.PI / 2);
-			Set(sim, "boatX", bowX);
-			Set(sim, "boatY", bowY + 1.92 * boatLength);
+			double x = bowX - 1.92 * boatLength * Math.Cos(heading);
+			double y = bowY - 1.92 * boatLength * Math.Sin(heading);
+			Set(sim, "boatHeading", heading);
+			Set(sim, "boatX", x);
+			Set(sim, "boatY", y);
 			Run(sim);
 			Tick(sim);
-			Assert.Equal(bowY + 1.92 * boatLength + Get<int>(sim, "em_w") / 4, Get<double>(sim, "boatY"), 6);
-			Assert.Equal(bowX, Get<double>(sim, "boatX"), 6);
+			Assert.Equal(y - Get<int>(sim, "em_w") / 4 * Math.Sin(heading), Get<double>(sim, "boatY"), 6);
+			Assert.Equal(x - Get<int>(sim, "em_w") / 4 * Math.Cos(heading), Get<double>(sim, "boatX"), 6);
 		}
 
 		protected static void Tick(Form form, int times = 1) {

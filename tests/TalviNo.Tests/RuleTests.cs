@@ -240,7 +240,7 @@ namespace TalviNo.Tests {
 		}
 
 		[Theory]
-		[InlineData("Standard Dock Configuration", "dock border")]
+		[InlineData("Man Overboard", "dock border")]
 		[InlineData("Mooring Buoys", "pole")]
 		[InlineData("Standard Dock Configuration", "fixed boat")]
 		[InlineData("Standard Dock Configuration", "boat carrier")]
@@ -252,7 +252,16 @@ namespace TalviNo.Tests {
 			int emH = Get<int>(sim, "em_h");
 			switch (obstacle) {
 				case "dock border":
-					Bump(sim, Wp(sim, 24), Hp(sim, 3) - emH / 2);
+					// The top and bottom borders past three quarters of the width, and the right wall.
+					Bump(sim, Wp(sim, 85), Hp(sim, 3) - emH / 2);
+					Bump(Open(Settings(1, dock)), Wp(sim, 85), Hp(sim, 57) + emH / 2, Math.PI / 2);
+					Bump(Open(Settings(1, dock)), Wp(sim, 98) + emW / 2, Hp(sim, 40), 0);
+					// A boat in open water at 73% of the width is not pushed back.
+					sim = Open(Settings(1, dock));
+					Set(sim, "boatX", Wp(sim, 73) + emW / 2 - 1.92 * boatLength);
+					Run(sim);
+					Tick(sim);
+					Assert.Equal(Wp(sim, 73) + emW / 2 - 1.92 * boatLength, Get<double>(sim, "boatX"), 6);
 					break;
 				case "pole":
 					POLES pole = Get<POLES[]>(sim, "poles")[0];
@@ -264,7 +273,7 @@ namespace TalviNo.Tests {
 					break;
 				case "boat carrier":
 					BOAT_CARRIER carrier = Get<BOAT_CARRIER>(sim, "boatCarrier");
-					Bump(sim, carrier.xValue + Wp(sim, 5), carrier.yValue + Hp(sim, 12) - emH / 2);
+					Bump(sim, carrier.xValue - emW / 2, carrier.yValue + Hp(sim, 1) / 2, 0);
 					break;
 				case "moving boat":
 					Set(sim, "movingBoatX", (double)Wp(sim, 40));
