@@ -79,8 +79,9 @@ namespace TalviNo.Tests {
 			Set(sim, "boatY", y);
 			Run(sim);
 			Tick(sim);
-			Assert.Equal(y - Get<int>(sim, "em_w") / 4 * Math.Sin(heading), Get<double>(sim, "boatY"), 6);
-			Assert.Equal(x - Get<int>(sim, "em_w") / 4 * Math.Cos(heading), Get<double>(sim, "boatX"), 6);
+			int back = Get<int>(sim, "em_w") / 4;
+			Assert.Equal(y - back * Math.Sin(heading), Get<double>(sim, "boatY"), 6);
+			Assert.Equal(x - back * Math.Cos(heading), Get<double>(sim, "boatX"), 6);
 		}
 
 		protected static void Tick(Form form, int times = 1) {

@@ -258,10 +258,11 @@ namespace TalviNo.Tests {
 					Bump(Open(Settings(1, dock)), Wp(sim, 98) + emW / 2, Hp(sim, 40), 0);
 					// A boat in open water at 73% of the width is not pushed back.
 					sim = Open(Settings(1, dock));
-					Set(sim, "boatX", Wp(sim, 73) + emW / 2 - 1.92 * boatLength);
+					double x = Wp(sim, 73) + emW / 2 - 1.92 * boatLength;
+					Set(sim, "boatX", x);
 					Run(sim);
 					Tick(sim);
-					Assert.Equal(Wp(sim, 73) + emW / 2 - 1.92 * boatLength, Get<double>(sim, "boatX"), 6);
+					Assert.Equal(x, Get<double>(sim, "boatX"), 6);
 					break;
 				case "pole":
 					POLES pole = Get<POLES[]>(sim, "poles")[0];
