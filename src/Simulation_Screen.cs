@@ -1267,8 +1267,8 @@ namespace TalviNo {
 			if (!isMouseDown) {
 				mouseX = e.X;
 				mouseY = e.Y;
-				isMouseDown = true;
 				handleEvent();
+				isMouseDown = true;
 			}
 		}
 
@@ -1306,16 +1306,16 @@ namespace TalviNo {
 				Close();
 			}
 			// Stop button starts/stops the animation
-			if (mouseX >= wp[buttonsOffsetWidth] && mouseX <= wp[buttonsOffsetWidth] + wp[8] && mouseY >= hp[buttonsOffsetHeight] && mouseY <= hp[68]) {
+			if (!isMouseDown && mouseX >= wp[buttonsOffsetWidth] && mouseX <= wp[buttonsOffsetWidth] + wp[8] && mouseY >= hp[buttonsOffsetHeight] && mouseY <= hp[68]) {
 				running = !running;
 			}
 			// Throttle/Shifter for the Left Engine
 			if (CONTROLS == "Twin Engine Inboard with Integrated Controls" || CONTROLS == "Single Engine I/O with Integrated Controls") {
-				if (mouseX >= wp[throttleShifterWidthOffset + 4] && mouseX <= wp[throttleShifterWidthOffset + 9] && mouseY >= hp[throttleShifterHeightOffset - 1] - em_h && mouseY <= hp[throttleShifterHeightOffset + 1] - em_h) {
+				if (mouseX >= wp[throttleShifterWidthOffset + 4] && mouseX < wp[throttleShifterWidthOffset + 8] && mouseY >= hp[throttleShifterHeightOffset - 1] - em_h && mouseY <= hp[throttleShifterHeightOffset + 1] - em_h) {
 					leftThrottle = 600;
 					leftShifter = 'N';
 				}
-				if (mouseX >= wp[throttleShifterWidthOffset + 4] && mouseX <= wp[throttleShifterWidthOffset + 9] && mouseY >= hp[throttleShifterHeightOffset - 17] - em_h && mouseY < hp[throttleShifterHeightOffset - 1] - em_h) {
+				if (mouseX >= wp[throttleShifterWidthOffset + 4] && mouseX < wp[throttleShifterWidthOffset + 8] && mouseY >= hp[throttleShifterHeightOffset - 17] - em_h && mouseY < hp[throttleShifterHeightOffset - 1] - em_h) {
 					leftShifter = 'F';
 					for (int j = 0; j <= 14; j = j + 2) {
 						if (mouseY >= hp[throttleShifterHeightOffset + j - 17] - em_h && mouseY < hp[throttleShifterHeightOffset + j - 15] - em_h) {
@@ -1323,7 +1323,7 @@ namespace TalviNo {
 						}
 					}
 				}
-				if (mouseX >= wp[throttleShifterWidthOffset + 4] && mouseX <= wp[throttleShifterWidthOffset + 9] && mouseY > hp[throttleShifterHeightOffset + 1] - em_h && mouseY <= hp[throttleShifterHeightOffset + 17] - em_h) {
+				if (mouseX >= wp[throttleShifterWidthOffset + 4] && mouseX < wp[throttleShifterWidthOffset + 8] && mouseY > hp[throttleShifterHeightOffset + 1] - em_h && mouseY <= hp[throttleShifterHeightOffset + 17] - em_h) {
 					leftShifter = 'R';
 					for (int j = 0; j <= 14; j = j + 2) {
 						if (mouseY > hp[throttleShifterHeightOffset + j + 1] - em_h && mouseY <= hp[throttleShifterHeightOffset + j + 3] - em_h) {
@@ -1332,11 +1332,11 @@ namespace TalviNo {
 					}
 				}
 				// Throttle/Shifter for the Right Engine (only for Twin Engine Inboard Controls)
-				if (CONTROLS == "Twin Engine Inboard with Integrated Controls" && mouseX >= wp[throttleShifterWidthOffset + 6] && mouseX <= wp[throttleShifterWidthOffset + 11] && mouseY >= hp[throttleShifterHeightOffset - 1] - em_h && mouseY <= hp[throttleShifterHeightOffset + 1] - em_h) {
+				if (CONTROLS == "Twin Engine Inboard with Integrated Controls" && mouseX >= wp[throttleShifterWidthOffset + 8] && mouseX <= wp[throttleShifterWidthOffset + 11] && mouseY >= hp[throttleShifterHeightOffset - 1] - em_h && mouseY <= hp[throttleShifterHeightOffset + 1] - em_h) {
 					rightThrottle = 600;
 					rightShifter = 'N';
 				}
-				if (CONTROLS == "Twin Engine Inboard with Integrated Controls" && mouseX >= wp[throttleShifterWidthOffset + 6] && mouseX <= wp[throttleShifterWidthOffset + 11] && mouseY >= hp[throttleShifterHeightOffset - 17] - em_h && mouseY < hp[throttleShifterHeightOffset - 1] - em_h) {
+				if (CONTROLS == "Twin Engine Inboard with Integrated Controls" && mouseX >= wp[throttleShifterWidthOffset + 8] && mouseX <= wp[throttleShifterWidthOffset + 11] && mouseY >= hp[throttleShifterHeightOffset - 17] - em_h && mouseY < hp[throttleShifterHeightOffset - 1] - em_h) {
 					rightShifter = 'F';
 					for (int j = 0; j <= 14; j = j + 2) {
 						if (mouseY >= hp[throttleShifterHeightOffset + j - 17] - em_h && mouseY < hp[throttleShifterHeightOffset + j - 15] - em_h) {
@@ -1344,7 +1344,7 @@ namespace TalviNo {
 						}
 					}
 				}
-				if (CONTROLS == "Twin Engine Inboard with Integrated Controls" && mouseX >= wp[throttleShifterWidthOffset + 6] && mouseX <= wp[throttleShifterWidthOffset + 11] && mouseY > hp[throttleShifterHeightOffset + 1] - em_h && mouseY <= hp[throttleShifterHeightOffset + 17] - em_h) {
+				if (CONTROLS == "Twin Engine Inboard with Integrated Controls" && mouseX >= wp[throttleShifterWidthOffset + 8] && mouseX <= wp[throttleShifterWidthOffset + 11] && mouseY > hp[throttleShifterHeightOffset + 1] - em_h && mouseY <= hp[throttleShifterHeightOffset + 17] - em_h) {
 					rightShifter = 'R';
 					for (int j = 0; j <= 14; j = j + 2) {
 						if (mouseY > hp[throttleShifterHeightOffset + j + 1] - em_h && mouseY <= hp[throttleShifterHeightOffset + j + 3] - em_h) {
@@ -1354,25 +1354,25 @@ namespace TalviNo {
 				}
 			}
 			else if (CONTROLS == "Twin Engine Inboard with Separate Shifters/Throttles" || CONTROLS == "Single Engine I/O with Separate Shifter/Throttle") {
-				if (mouseX >= wp[throttleShifterWidthOffset + 4] && mouseX <= wp[throttleShifterWidthOffset + 9] && mouseY >= hp[throttleShifterHeightOffset - 6] && mouseY <= hp[throttleShifterHeightOffset]) {
+				if (mouseX >= wp[throttleShifterWidthOffset + 4] && mouseX < wp[throttleShifterWidthOffset + 8] && mouseY >= hp[throttleShifterHeightOffset - 6] && mouseY <= hp[throttleShifterHeightOffset]) {
 					leftShifter = 'F';
 				}
-				if (mouseX >= wp[throttleShifterWidthOffset + 4] && mouseX <= wp[throttleShifterWidthOffset + 9] && mouseY >= hp[throttleShifterHeightOffset + 3] && mouseY <= hp[throttleShifterHeightOffset + 9]) {
+				if (mouseX >= wp[throttleShifterWidthOffset + 4] && mouseX < wp[throttleShifterWidthOffset + 8] && mouseY >= hp[throttleShifterHeightOffset + 3] && mouseY <= hp[throttleShifterHeightOffset + 9]) {
 					leftShifter = 'N';
 				}
-				if (mouseX >= wp[throttleShifterWidthOffset + 4] && mouseX <= wp[throttleShifterWidthOffset + 9] && mouseY >= hp[throttleShifterHeightOffset + 12] && mouseY <= hp[throttleShifterHeightOffset + 16]) {
+				if (mouseX >= wp[throttleShifterWidthOffset + 4] && mouseX < wp[throttleShifterWidthOffset + 8] && mouseY >= hp[throttleShifterHeightOffset + 12] && mouseY <= hp[throttleShifterHeightOffset + 16]) {
 					leftShifter = 'R';
 				}
-				if (CONTROLS == "Twin Engine Inboard with Separate Shifters/Throttles" && mouseX >= wp[throttleShifterWidthOffset + 6] && mouseX <= wp[throttleShifterWidthOffset + 11] && mouseY >= hp[throttleShifterHeightOffset - 16] && mouseY <= hp[throttleShifterHeightOffset]) {
+				if (CONTROLS == "Twin Engine Inboard with Separate Shifters/Throttles" && mouseX >= wp[throttleShifterWidthOffset + 8] && mouseX <= wp[throttleShifterWidthOffset + 11] && mouseY >= hp[throttleShifterHeightOffset - 16] && mouseY <= hp[throttleShifterHeightOffset]) {
 					rightShifter = 'F';
 				}
-				if (CONTROLS == "Twin Engine Inboard with Separate Shifters/Throttles" && mouseX >= wp[throttleShifterWidthOffset + 6] && mouseX <= wp[throttleShifterWidthOffset + 11] && mouseY >= hp[throttleShifterHeightOffset + 3] && mouseY <= hp[throttleShifterHeightOffset + 9]) {
+				if (CONTROLS == "Twin Engine Inboard with Separate Shifters/Throttles" && mouseX >= wp[throttleShifterWidthOffset + 8] && mouseX <= wp[throttleShifterWidthOffset + 11] && mouseY >= hp[throttleShifterHeightOffset + 3] && mouseY <= hp[throttleShifterHeightOffset + 9]) {
 					rightShifter = 'N';
 				}
-				if (CONTROLS == "Twin Engine Inboard with Separate Shifters/Throttles" && mouseX >= wp[throttleShifterWidthOffset + 6] && mouseX <= wp[throttleShifterWidthOffset + 11] && mouseY >= hp[throttleShifterHeightOffset + 12] && mouseY <= hp[throttleShifterHeightOffset + 16]) {
+				if (CONTROLS == "Twin Engine Inboard with Separate Shifters/Throttles" && mouseX >= wp[throttleShifterWidthOffset + 8] && mouseX <= wp[throttleShifterWidthOffset + 11] && mouseY >= hp[throttleShifterHeightOffset + 12] && mouseY <= hp[throttleShifterHeightOffset + 16]) {
 					rightShifter = 'R';
 				}
-				if (mouseX >= wp[throttleShifterWidthOffset + 14] && mouseX <= wp[throttleShifterWidthOffset + 19] && mouseY >= hp[throttleShifterHeightOffset - 6] && mouseY <= hp[throttleShifterHeightOffset + 16]) {
+				if (mouseX >= wp[throttleShifterWidthOffset + 14] && mouseX < wp[throttleShifterWidthOffset + 18] && mouseY >= hp[throttleShifterHeightOffset - 6] && mouseY <= hp[throttleShifterHeightOffset + 16]) {
 					int i = throttleShifterHeightOffset;
 					int j = 8;
 					while (i <= throttleShifterHeightOffset + 16) {
@@ -1383,7 +1383,7 @@ namespace TalviNo {
 						j = j - 1;
 					}
 				}
-				if (CONTROLS == "Twin Engine Inboard with Separate Shifters/Throttles" && mouseX >= wp[throttleShifterWidthOffset + 16] && mouseX <= wp[throttleShifterWidthOffset + 21] && mouseY >= hp[throttleShifterHeightOffset - 6] && mouseY <= hp[throttleShifterHeightOffset + 16]) {
+				if (CONTROLS == "Twin Engine Inboard with Separate Shifters/Throttles" && mouseX >= wp[throttleShifterWidthOffset + 18] && mouseX <= wp[throttleShifterWidthOffset + 21] && mouseY >= hp[throttleShifterHeightOffset - 6] && mouseY <= hp[throttleShifterHeightOffset + 16]) {
 					int i = throttleShifterHeightOffset;
 					int j = 8;
 					while (i <= throttleShifterHeightOffset + 16) {
@@ -2380,10 +2380,10 @@ namespace TalviNo {
 				// Rotation Code
 				if (CONTROLS == "Twin Engine Inboard with Integrated Controls" || CONTROLS == "Twin Engine Inboard with Separate Shifters/Throttles") {
 					if (boatSpeed >= 0) {
-						headingIncrement = (((forwardFactor - 1) * (leftThrottle) / 600 - (reverseFactor - 1) * (rightThrottle) / 600 + (rudderAngle / 45) * (boatSpeed) * Rudder_Factor) * Forward_Rotation_Factor);
+						headingIncrement = (((forwardFactor - 1) * (leftThrottle) / 600 - (reverseFactor - 1) * (rightThrottle) / 600 + (rudderAngle / 45.0) * (boatSpeed) * Rudder_Factor) * Forward_Rotation_Factor);
 					}
 					else {
-						headingIncrement = (((forwardFactor - 1) * (leftThrottle) / 600 - (reverseFactor - 1) * (rightThrottle) / 600 + (rudderAngle / 45) * (boatSpeed) * Rudder_Factor) * Reverse_Rotation_Factor);
+						headingIncrement = (((forwardFactor - 1) * (leftThrottle) / 600 - (reverseFactor - 1) * (rightThrottle) / 600 + (rudderAngle / 45.0) * (boatSpeed) * Rudder_Factor) * Reverse_Rotation_Factor);
 					}
 					if (Math.Abs(forwardFactor - reverseFactor) == 2) {
 						if (forwardFactor > reverseFactor && rudderAngle < 0) {
@@ -2404,10 +2404,10 @@ namespace TalviNo {
 				}
 				else {
 					if (boatSpeed >= 0) {
-						headingIncrement = (rudderAngle / 45) * (boatSpeed + windSpeed / 2 + waterSpeed / 2) * Rudder_Factor * Forward_Rotation_Factor;
+						headingIncrement = (rudderAngle / 45.0) * (boatSpeed + windSpeed / 2 + waterSpeed / 2) * Rudder_Factor * Forward_Rotation_Factor;
 					}
 					else {
-						headingIncrement = (rudderAngle / 45) * (boatSpeed + windSpeed / 2 + waterSpeed / 2) * Rudder_Factor * Reverse_Rotation_Factor;
+						headingIncrement = (rudderAngle / 45.0) * (boatSpeed + windSpeed / 2 + waterSpeed / 2) * Rudder_Factor * Reverse_Rotation_Factor;
 					}
 				}
 				// Rotation with Bow Driving Thrusters

@@ -87,14 +87,16 @@ namespace TalviNo.Tests {
 			int w = Get<int>(sim, "throttleShifterWidthOffset");
 			int h = Get<int>(sim, "throttleShifterHeightOffset");
 			int emH = Get<int>(sim, "em_h");
-			Click(sim, Wp(sim, w + 5), Hp(sim, h - 17) - emH + 1);
+			Click(sim, Wp(sim, w + 7) - 1, Hp(sim, h - 17) - emH + 1);
 			Lever(sim, "left", 'F', 2000);
+			Lever(sim, "right", 'N', 600);
 			Click(sim, Wp(sim, w + 5), Hp(sim, h + 17) - emH);
 			Lever(sim, "left", 'R', 2000);
 			Click(sim, Wp(sim, w + 5), Hp(sim, h) - emH);
 			Lever(sim, "left", 'N', 600);
-			Click(sim, Wp(sim, w + 10), Hp(sim, h - 17) - emH + 1);
+			Click(sim, Wp(sim, w + 8) + 1, Hp(sim, h - 17) - emH + 1);
 			Lever(sim, "right", 'F', 2000);
+			Lever(sim, "left", 'N', 600);
 		}
 
 		[Fact]
@@ -103,17 +105,20 @@ namespace TalviNo.Tests {
 			int w = Get<int>(sim, "throttleShifterWidthOffset");
 			int h = Get<int>(sim, "throttleShifterHeightOffset");
 			int emH = Get<int>(sim, "em_h");
-			Click(sim, Wp(sim, w + 5), Hp(sim, h - 3));
+			Click(sim, Wp(sim, w + 7) - 1, Hp(sim, h - 3));
 			Lever(sim, "left", 'F', 600);
+			Lever(sim, "right", 'N', 600);
 			Click(sim, Wp(sim, w + 5), Hp(sim, h + 14));
 			Lever(sim, "left", 'R', 600);
-			Click(sim, Wp(sim, w + 15), Hp(sim, h) - 8 * emH + 1);
+			Click(sim, Wp(sim, w + 17) - 1, Hp(sim, h) - 8 * emH + 1);
 			Lever(sim, "left", 'R', 2000);
+			Lever(sim, "right", 'N', 600);
 			Click(sim, Wp(sim, w + 15), Hp(sim, h + 15));
 			Lever(sim, "left", 'R', 600);
-			Click(sim, Wp(sim, w + 10), Hp(sim, h + 6));
-			Click(sim, Wp(sim, w + 20), Hp(sim, h) - 8 * emH + 1);
+			Click(sim, Wp(sim, w + 8) + 1, Hp(sim, h + 6));
+			Click(sim, Wp(sim, w + 18) + 1, Hp(sim, h) - 8 * emH + 1);
 			Lever(sim, "right", 'N', 2000);
+			Lever(sim, "left", 'R', 600);
 		}
 
 		[Fact]
@@ -166,7 +171,7 @@ namespace TalviNo.Tests {
 				Simulation_Screen sim = Open(Settings(0, controls));
 				Press(sim, Keys.E);
 				Press(sim, Keys.R);
-				Press(sim, rudder, 10);
+				Press(sim, rudder, 6);
 				Run(sim);
 				Tick(sim, 200);
 				double heading = Get<double>(sim, "boatHeading");

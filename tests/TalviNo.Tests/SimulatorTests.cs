@@ -35,7 +35,10 @@ namespace TalviNo.Tests {
 			double x = Get<double>(sim, "boatX");
 			Tick(sim, 20);
 			Assert.Equal(x, Get<double>(sim, "boatX"));
-			Run(sim);
+			// A press on Run that moves a little before it is let go still starts the boat.
+			MouseDown(sim, Wp(sim, 79) + 1, Hp(sim, 61) + 1);
+			Raise(sim, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 1, Wp(sim, 79) + 2, Hp(sim, 61) + 2, 0));
+			MouseUp(sim);
 			Assert.True(Get<bool>(sim, "running"));
 			Tick(sim, 100);
 			Assert.True(Get<double>(sim, "boatX") > x + 5);
