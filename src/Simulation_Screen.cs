@@ -872,7 +872,9 @@ namespace TalviNo {
 				e.Graphics.FillRectangle(TRAILER_COLOR, new Rectangle(boatCarrier.xValue, boatCarrier.yValue, wp[14], hp[1]));
 				e.Graphics.FillRectangle(TRAILER_COLOR, new Rectangle(boatCarrier.xValue, boatCarrier.yValue + hp[11], wp[14], hp[1]));
 			}
-			drawBoatImage(e, boatImage, movingBoatX, movingBoatY, (Math.PI / 1));
+			if (movingBoatSpeed > 0) {
+				drawBoatImage(e, boatImage, movingBoatX, movingBoatY, (Math.PI / 1));
+			}
 			// Start indicator instrumentation
 			// Wind Gauge
 			e.Graphics.DrawLine(PEN_GUAGE_COLOR, (float)(windArrowCenterX + windDotLength / 2 * Math.Cos(TO_RADIANS * (windDirection + 90.0))), (float)(windArrowCenterY + windDotLength / 2 * Math.Sin(TO_RADIANS * (windDirection + 90.0))), (float)(windArrowCenterX + windDotLength * Math.Cos(TO_RADIANS * (windDirection + 90.0))), (float)(windArrowCenterY + windDotLength * Math.Sin(TO_RADIANS * (windDirection + 90.0))));
@@ -998,6 +1000,7 @@ namespace TalviNo {
 			e.Graphics.DrawString("0", smallFont, (TEXT_COLOR), (float)(speedometerArrowCenterX + 1.5 * speedometerDotLength * Math.Cos(2 * (Math.PI / 1) / 3)), (float)(speedometerArrowCenterY + 1.5 * speedometerDotLength * Math.Sin(2 * (Math.PI / 1) / 3)), sf);
 			e.Graphics.DrawString("Knots", smallFont, (TEXT_COLOR), (float)(speedometerArrowCenterX + 1.7 * speedometerDotLength * Math.Cos((Math.PI / 1) / 2)), (float)(speedometerArrowCenterY + 1.7 * speedometerDotLength * Math.Sin((Math.PI / 1) / 2)), sf);
 			e.Graphics.DrawString(Math.Abs(Math.Round(boatSpeed * 2 / 3 * Weight_Factor)).ToString(), smallFont, (TEXT_COLOR), (float)speedometerArrowCenterX, (float)speedometerArrowCenterY, sf);
+			sf.Dispose();
 			//thrusters
 			if (thrusters != "No Thrusters") {
 				e.Graphics.DrawString("Thrusters", mediumFont, (TEXT_COLOR), (float)(thrustersX - wp[11]), (float)thrustersY);
@@ -1610,18 +1613,22 @@ namespace TalviNo {
 			using (Stream strm = System.IO.File.Open(@"./activeBoat.png", FileMode.Open)) {
 				Image img = Image.FromStream(strm);
 				boatImage = new Bitmap(img);
+				img.Dispose();
 			}
 			using (Stream strm = System.IO.File.Open(@"./water.png", FileMode.Open)) {
 				Image img = Image.FromStream(strm);
 				waterImage = new Bitmap(img);
+				img.Dispose();
 			}
 			using (Stream strm = System.IO.File.Open(@"./dashboard.png", FileMode.Open)) {
 				Image img = Image.FromStream(strm);
 				dashboardImage = new Bitmap(img);
+				img.Dispose();
 			}
 			using (Stream strm = System.IO.File.Open(@"./dock.png", FileMode.Open)) {
 				Image img = Image.FromStream(strm);
 				dockImage = new System.Drawing.Bitmap(img);
+				img.Dispose();
 			}
 			using (StreamReader sr = new StreamReader("settings.txt")) {
 				CONTROLS = sr.ReadLine();
@@ -2656,7 +2663,7 @@ namespace TalviNo {
 							}
 						}
 						// Collision with Static Ship
-						if (numberOfBoatCarriers == 1 && xDotCoordinate >= boatCarrier.xValue - em_w && xDotCoordinate <= boatCarrier.xValue + wp[14] + em_w && yDotCoordinate >= boatCarrier.yValue - em_h && yDotCoordinate <= boatCarrier.yValue + wp[12] + em_h) {
+						if (numberOfBoatCarriers == 1 && xDotCoordinate >= boatCarrier.xValue - em_w && xDotCoordinate <= boatCarrier.xValue + wp[14] + em_w && yDotCoordinate >= boatCarrier.yValue - em_h && yDotCoordinate <= boatCarrier.yValue + hp[12] + em_h) {
 							if (bottomCollision(xDotCoordinate, yDotCoordinate, boatCarrier.xValue, boatCarrier.xValue + wp[14], boatCarrier.yValue)) {
 								collisionResult = 8;
 							}
@@ -2684,7 +2691,7 @@ namespace TalviNo {
 						questionBottomLeft = movingBoatY - boatLength * .85 * (Math.Sin(Math.PI - 1));
 						questionTopLeft = movingBoatX - boatLength * 1.85 * (Math.Cos(2 * Math.PI));
 						questionTopRight = movingBoatX - boatLength * 2.5 * (Math.Cos(Math.PI));
-						if (xDotCoordinate >= questionTopLeft && xDotCoordinate <= questionTopRight && yDotCoordinate >= questionBottomLeft && yDotCoordinate <= questionBottomRight) {
+						if (movingBoatSpeed > 0 && xDotCoordinate >= questionTopLeft && xDotCoordinate <= questionTopRight && yDotCoordinate >= questionBottomLeft && yDotCoordinate <= questionBottomRight) {
 							if (rightCollision(xDotCoordinate, yDotCoordinate, (int)questionBottomLeft, (int)questionBottomRight, (int)questionTopLeft)) {
 								collisionResult = 4;
 							}
