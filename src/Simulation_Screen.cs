@@ -1425,7 +1425,7 @@ namespace TalviNo {
 			for (int i = 0; i < numberOfWidePiers; i++) {
 				if ((widePiers[i].xValueLowerRight - widePiers[i].xValueUpperLeft) < (widePiers[i].yValueLowerRight - widePiers[i].yValueUpperLeft)) {
 					for (int j = 0; j < 3; j++) {
-						if (mouseX >= widePiers[i].xValueUpperLeft + em_w / 2 && mouseX <= widePiers[i].xValueUpperLeft + wp[1] + em_w / 2 && mouseY >= widePiers[i].yValueUpperLeft + hp[j * 7 + 3] + em_h / 4 && mouseY <= widePiers[i].yValueUpperLeft + hp[j * 7 + 3] + hp[2] + em_h) {
+						if (!isMouseDown && mouseX >= widePiers[i].xValueUpperLeft + em_w / 2 && mouseX <= widePiers[i].xValueUpperLeft + wp[1] + em_w / 2 && mouseY >= widePiers[i].yValueUpperLeft + hp[j * 7 + 3] + em_h / 4 && mouseY <= widePiers[i].yValueUpperLeft + hp[j * 7 + 3] + hp[2] + em_h) {
 							if (cleats[j].xValue == 0) {
 								cleats[j].xValue = widePiers[i].xValueUpperLeft + 3 * em_w / 2;
 								cleats[j].yValue = widePiers[i].yValueUpperLeft + hp[j * 7 + 4] + em_h / 4;
@@ -1439,7 +1439,7 @@ namespace TalviNo {
 								cleats[j].connection = 'N';
 							}
 						}
-						if (mouseX >= widePiers[i].xValueUpperLeft + wp[1] + em_w && mouseX <= widePiers[i].xValueUpperLeft + wp[2] + em_w && mouseY >= widePiers[i].yValueUpperLeft + hp[j * 7 + 3] + em_h / 4 && mouseY <= widePiers[i].yValueUpperLeft + hp[j * 7 + 3] + hp[2] + em_h) {
+						if (!isMouseDown && mouseX >= widePiers[i].xValueUpperLeft + wp[1] + em_w && mouseX <= widePiers[i].xValueUpperLeft + wp[2] + em_w && mouseY >= widePiers[i].yValueUpperLeft + hp[j * 7 + 3] + em_h / 4 && mouseY <= widePiers[i].yValueUpperLeft + hp[j * 7 + 3] + hp[2] + em_h) {
 							if (cleats[j].xValue == 0) {
 								cleats[j].xValue = widePiers[i].xValueUpperLeft + wp[2] + em_w / 2;
 								cleats[j].yValue = widePiers[i].yValueUpperLeft + hp[j * 7 + 4] + em_h / 4;
@@ -1457,7 +1457,7 @@ namespace TalviNo {
 				}
 				else {
 					for (int j = 0; j < 3; j++) {
-						if (mouseX >= widePiers[i].xValueUpperLeft + wp[3 * j] + 5 * em_w / 2 && mouseX <= widePiers[i].xValueUpperLeft + wp[3 * j] + em_w + wp[2] && mouseY >= widePiers[i].yValueUpperLeft + hp[1] && mouseY <= widePiers[i].yValueUpperLeft + hp[2]) {
+						if (!isMouseDown && mouseX >= widePiers[i].xValueUpperLeft + wp[3 * j] + 5 * em_w / 2 && mouseX <= widePiers[i].xValueUpperLeft + wp[3 * j] + em_w + wp[2] && mouseY >= widePiers[i].yValueUpperLeft + hp[1] && mouseY <= widePiers[i].yValueUpperLeft + hp[2]) {
 							if (cleats[j].xValue == 0) {
 								cleats[j].xValue = widePiers[i].xValueUpperLeft + wp[3 * j] + 4 * em_w;
 								cleats[j].yValue = widePiers[i].yValueUpperLeft + 12 * em_h / 4;
@@ -1471,7 +1471,7 @@ namespace TalviNo {
 								cleats[j].connection = 'N';
 							}
 						}
-						if (mouseX >= widePiers[i].xValueUpperLeft + wp[3 * j] + 5 * em_w / 2 && mouseX <= widePiers[i].xValueUpperLeft + wp[3 * j] + em_w + wp[2] && mouseY >= widePiers[i].yValueUpperLeft + hp[1] + 20 * em_h / 4 && mouseY <= widePiers[i].yValueUpperLeft + hp[2] + 20 * em_h / 4) {
+						if (!isMouseDown && mouseX >= widePiers[i].xValueUpperLeft + wp[3 * j] + 5 * em_w / 2 && mouseX <= widePiers[i].xValueUpperLeft + wp[3 * j] + em_w + wp[2] && mouseY >= widePiers[i].yValueUpperLeft + hp[1] + 20 * em_h / 4 && mouseY <= widePiers[i].yValueUpperLeft + hp[2] + 20 * em_h / 4) {
 							if (cleats[j].xValue == 0) {
 								cleats[j].xValue = widePiers[i].xValueUpperLeft + wp[3 * j] + 4 * em_w;
 								cleats[j].yValue = widePiers[i].yValueUpperLeft + 12 * em_h / 4;
@@ -1491,7 +1491,7 @@ namespace TalviNo {
 			for (int i = 0; i < numberOfNarrowPiers; i++) {
 				if (narrowPiers[i].xValueLowerRight - narrowPiers[i].xValueUpperLeft < narrowPiers[i].yValueLowerRight - narrowPiers[i].yValueUpperLeft) {
 					for (int j = 0; j < 3; j++) {
-						if (mouseX >= narrowPiers[i].xValueUpperLeft + em_w / 2 && mouseX <= narrowPiers[i].xValueUpperLeft + wp[1] + em_w / 2 && mouseY >= narrowPiers[i].yValueUpperLeft + hp[j * 7 + 3] + em_h / 4 && mouseY <= narrowPiers[i].yValueUpperLeft + hp[j * 7 + 3] + hp[2] + em_h) {
+						if (!isMouseDown && mouseX >= narrowPiers[i].xValueUpperLeft + em_w / 2 && mouseX <= narrowPiers[i].xValueUpperLeft + wp[1] + em_w / 2 && mouseY >= narrowPiers[i].yValueUpperLeft + hp[j * 7 + 3] + em_h / 4 && mouseY <= narrowPiers[i].yValueUpperLeft + hp[j * 7 + 3] + hp[2] + em_h) {
 							if (cleats[j].xValue == 0) {
 								cleats[j].xValue = narrowPiers[i].xValueUpperLeft + 3 * em_w / 2;
 								cleats[j].yValue = narrowPiers[i].yValueUpperLeft + hp[j * 7 + 4] + em_h / 4;
@@ -1509,7 +1509,7 @@ namespace TalviNo {
 				}
 				else {
 					for (int j = 0; j < 3; j++) {
-						if (mouseX >= narrowPiers[i].xValueUpperLeft + wp[3 * j] + 5 * em_w / 2 && mouseX <= narrowPiers[i].xValueUpperLeft + wp[3 * j] + em_w + wp[2] && mouseY >= narrowPiers[i].yValueUpperLeft + hp[1] && mouseY <= narrowPiers[i].yValueUpperLeft + hp[2]) {
+						if (!isMouseDown && mouseX >= narrowPiers[i].xValueUpperLeft + wp[3 * j] + 5 * em_w / 2 && mouseX <= narrowPiers[i].xValueUpperLeft + wp[3 * j] + em_w + wp[2] && mouseY >= narrowPiers[i].yValueUpperLeft + hp[1] && mouseY <= narrowPiers[i].yValueUpperLeft + hp[2]) {
 							if (cleats[j].xValue == 0) {
 								cleats[j].xValue = narrowPiers[i].xValueUpperLeft + wp[3 * j] + 4 * em_w;
 								cleats[j].yValue = narrowPiers[i].yValueUpperLeft + 12 * em_h / 4;
@@ -1527,7 +1527,7 @@ namespace TalviNo {
 				}
 			}
 			for (int i = 0; i < numberOfPoles; i++) {
-				if (mouseX >= poles[i].xValue - em_w && mouseX <= poles[i].xValue + em_w && mouseY >= poles[i].yValue - em_w && mouseY <= poles[i].yValue + em_w) {
+				if (!isMouseDown && mouseX >= poles[i].xValue - em_w && mouseX <= poles[i].xValue + em_w && mouseY >= poles[i].yValue - em_w && mouseY <= poles[i].yValue + em_w) {
 					if (cleats[i % 2].xValue == 0) {
 						cleats[i % 2].xValue = poles[i].xValue;
 						cleats[i % 2].yValue = poles[i].yValue;

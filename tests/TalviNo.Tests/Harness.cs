@@ -112,6 +112,13 @@ namespace TalviNo.Tests {
 			MouseUp(form);
 		}
 
+		// Presses at one point, moves to another with the button held, and lets go.
+		protected static void Drag(Form form, double x, double y, double toX, double toY) {
+			MouseDown(form, x, y);
+			Raise(form, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 1, (int)toX, (int)toY, 0));
+			MouseUp(form);
+		}
+
 		protected static void Paint(Form form) {
 			using (Bitmap canvas = new Bitmap(form.ClientSize.Width, form.ClientSize.Height))
 			using (Graphics g = Graphics.FromImage(canvas)) {

@@ -292,8 +292,10 @@ namespace TalviNo.Tests {
 		[Fact]
 		public void A_line_out_of_reach_of_the_boat_is_not_tied() {
 			Simulation_Screen sim = Open(Settings());
-			PIERS pier = Get<PIERS[]>(sim, "widePiers")[1];
-			Click(sim, pier.xValueUpperLeft + Wp(sim, 1) + Get<int>(sim, "em_w") + Wp(sim, 1) / 2, pier.yValueUpperLeft + Hp(sim, 4));
+			PIERS pier = Get<PIERS[]>(sim, "narrowPiers")[6];
+			// A cleat on a bottom pier, taken with a press that moves a little before it is let go.
+			double cleatX = pier.xValueUpperLeft + 3 * Get<int>(sim, "em_w");
+			Drag(sim, cleatX, pier.yValueUpperLeft + Hp(sim, 1), cleatX + 1, pier.yValueUpperLeft + Hp(sim, 1));
 			CLEATS line = Get<CLEATS[]>(sim, "cleats")[0];
 			Assert.NotEqual(0, line.xValue);
 			Paint(sim);
@@ -306,7 +308,8 @@ namespace TalviNo.Tests {
 			POLES[] poles = Get<POLES[]>(sim, "poles");
 			CLEATS[] cleats = Get<CLEATS[]>(sim, "cleats");
 			Click(sim, poles[2].xValue, poles[2].yValue);
-			Click(sim, poles[3].xValue, poles[3].yValue);
+			// A press that moves a little before it is let go ties the line once.
+			Drag(sim, poles[3].xValue, poles[3].yValue, poles[3].xValue + 1, poles[3].yValue);
 			Assert.Equal(poles[2].xValue, cleats[0].xValue);
 			Assert.Equal(poles[3].yValue, cleats[1].yValue);
 			Click(sim, poles[2].xValue, poles[2].yValue);

@@ -36,9 +36,7 @@ namespace TalviNo.Tests {
 			Tick(sim, 20);
 			Assert.Equal(x, Get<double>(sim, "boatX"));
 			// A press on Run that moves a little before it is let go still starts the boat.
-			MouseDown(sim, Wp(sim, 79) + 1, Hp(sim, 61) + 1);
-			Raise(sim, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 1, Wp(sim, 79) + 2, Hp(sim, 61) + 2, 0));
-			MouseUp(sim);
+			Drag(sim, Wp(sim, 79) + 1, Hp(sim, 61) + 1, Wp(sim, 79) + 2, Hp(sim, 61) + 2);
 			Assert.True(Get<bool>(sim, "running"));
 			Tick(sim, 100);
 			Assert.True(Get<double>(sim, "boatX") > x + 5);
@@ -127,9 +125,7 @@ namespace TalviNo.Tests {
 			Simulation_Screen sim = Open(Settings());
 			double x = Get<double>(sim, "boatX") + 10;
 			double y = Get<double>(sim, "boatY") + 10;
-			MouseDown(sim, x, y);
-			Raise(sim, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 1, (int)x + 30, (int)y + 20, 0));
-			MouseUp(sim);
+			Drag(sim, x, y, x + 30, y + 20);
 			Assert.Equal(x + 30, Get<double>(sim, "boatX"));
 			Assert.Equal(y + 20, Get<double>(sim, "boatY"));
 			Run(sim);
