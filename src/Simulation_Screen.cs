@@ -510,16 +510,16 @@ namespace TalviNo {
 			if (activeBoat) {
 				if (wakeCounter >= 5) {
 					if (bowThruster == 'R') {
-						bowWake[wakePointer].xValue = boatX - boatLength * Math.Cos(drawBoatHeading - (Math.PI / 1) - 0.8); 
-						bowWake[wakePointer].yValue = boatY - boatLength * Math.Sin(drawBoatHeading - (Math.PI / 1) - 0.8);
+						bowWake[wakePointer].xValue = boatX - boatLength * Math.Cos(drawBoatHeading - Math.PI - 0.8); 
+						bowWake[wakePointer].yValue = boatY - boatLength * Math.Sin(drawBoatHeading - Math.PI - 0.8);
 						bowWake[wakePointer].radiusIncrement = 2;
-						bowWake[wakePointer].angle = drawBoatHeading + (1.25 * (Math.PI / 1));
+						bowWake[wakePointer].angle = drawBoatHeading + (1.25 * Math.PI);
 					}
 					else if (bowThruster == 'L') {
-						bowWake[wakePointer].xValue = boatX - boatLength * Math.Cos(drawBoatHeading + (Math.PI / 1) + 0.8); 
-						bowWake[wakePointer].yValue = boatY - boatLength * Math.Sin(drawBoatHeading + (Math.PI / 1) + 0.8);
+						bowWake[wakePointer].xValue = boatX - boatLength * Math.Cos(drawBoatHeading + Math.PI + 0.8); 
+						bowWake[wakePointer].yValue = boatY - boatLength * Math.Sin(drawBoatHeading + Math.PI + 0.8);
 						bowWake[wakePointer].radiusIncrement = 2;
-						bowWake[wakePointer].angle = drawBoatHeading - (1.75 * (Math.PI / 1));
+						bowWake[wakePointer].angle = drawBoatHeading - (1.75 * Math.PI);
 					}
 					else {
 						bowWake[wakePointer].radiusIncrement = 0;
@@ -528,13 +528,13 @@ namespace TalviNo {
 						sternWake[wakePointer].xValue = boatX - boatLength * 1.9 * Math.Cos(drawBoatHeading - 0.4);
 						sternWake[wakePointer].yValue = boatY - boatLength * 1.9 * Math.Sin(drawBoatHeading - 0.4);
 						sternWake[wakePointer].radiusIncrement = 2;
-						sternWake[wakePointer].angle = drawBoatHeading - (1.75 * (Math.PI / 1));
+						sternWake[wakePointer].angle = drawBoatHeading - (1.75 * Math.PI);
 					}
 					else if (sternThruster == 'R') {
 						sternWake[wakePointer].xValue = boatX - boatLength * 1.9 * Math.Cos(drawBoatHeading + 0.4);
 						sternWake[wakePointer].yValue = boatY - boatLength * 1.9 * Math.Sin(drawBoatHeading + 0.4);
 						sternWake[wakePointer].radiusIncrement = 2;
-						sternWake[wakePointer].angle = drawBoatHeading + (1.25 * (Math.PI / 1));
+						sternWake[wakePointer].angle = drawBoatHeading + (1.25 * Math.PI);
 					}
 					else {
 						sternWake[wakePointer].radiusIncrement = 0;
@@ -551,8 +551,8 @@ namespace TalviNo {
 				for (int i = 0; i < 20; i++) {
 					if (bowWake[i].radius > 0) {
 						PointF p1 = new PointF((float)(bowWake[i].xValue + bowWake[i].radius * Math.Cos(bowWake[i].angle)), (float)(bowWake[i].yValue + bowWake[i].radius * Math.Sin(bowWake[i].angle)));
-						PointF p2 = new PointF((float)(bowWake[i].xValue + bowWake[i].radius * Math.Cos(bowWake[i].angle + ((Math.PI / 1) / 4))), (float)(bowWake[i].yValue + bowWake[i].radius * Math.Sin(bowWake[i].angle + ((Math.PI / 1) / 4))));
-						PointF p3 = new PointF((float)(bowWake[i].xValue + bowWake[i].radius * Math.Cos(bowWake[i].angle + ((Math.PI / 1) / 2))), (float)(bowWake[i].yValue + bowWake[i].radius * Math.Sin(bowWake[i].angle + ((Math.PI / 1) / 2))));
+						PointF p2 = new PointF((float)(bowWake[i].xValue + bowWake[i].radius * Math.Cos(bowWake[i].angle + (Math.PI / 4))), (float)(bowWake[i].yValue + bowWake[i].radius * Math.Sin(bowWake[i].angle + (Math.PI / 4))));
+						PointF p3 = new PointF((float)(bowWake[i].xValue + bowWake[i].radius * Math.Cos(bowWake[i].angle + (Math.PI / 2))), (float)(bowWake[i].yValue + bowWake[i].radius * Math.Sin(bowWake[i].angle + (Math.PI / 2))));
 						PointF[] curvePoints = { p1, p2, p3 };
 						e.Graphics.DrawCurve(setWakeColor(bowWake[i].counter), curvePoints, 0, 2, (float)1);
 					}
@@ -564,8 +564,8 @@ namespace TalviNo {
 				for (int i = 0; i < 20; i++) {
 					if (sternWake[i].radius > 0) {
 						PointF p1 = new PointF((float)(sternWake[i].xValue + sternWake[i].radius * Math.Cos(sternWake[i].angle)), (float)(sternWake[i].yValue + sternWake[i].radius * Math.Sin(sternWake[i].angle)));
-						PointF p2 = new PointF((float)(sternWake[i].xValue + sternWake[i].radius * Math.Cos(sternWake[i].angle + ((Math.PI / 1) / 4))), (float)(sternWake[i].yValue + sternWake[i].radius * Math.Sin(sternWake[i].angle + ((Math.PI / 1) / 4))));
-						PointF p3 = new PointF((float)(sternWake[i].xValue + sternWake[i].radius * Math.Cos(sternWake[i].angle + ((Math.PI / 1) / 2))), (float)(sternWake[i].yValue + sternWake[i].radius * Math.Sin(sternWake[i].angle + ((Math.PI / 1) / 2))));
+						PointF p2 = new PointF((float)(sternWake[i].xValue + sternWake[i].radius * Math.Cos(sternWake[i].angle + (Math.PI / 4))), (float)(sternWake[i].yValue + sternWake[i].radius * Math.Sin(sternWake[i].angle + (Math.PI / 4))));
+						PointF p3 = new PointF((float)(sternWake[i].xValue + sternWake[i].radius * Math.Cos(sternWake[i].angle + (Math.PI / 2))), (float)(sternWake[i].yValue + sternWake[i].radius * Math.Sin(sternWake[i].angle + (Math.PI / 2))));
 						PointF[] curvePoints = { p1, p2, p3 };
 						e.Graphics.DrawCurve(setWakeColor(sternWake[i].counter), curvePoints, 0, 2, (float)1);
 					}
@@ -578,10 +578,10 @@ namespace TalviNo {
 				if (wakeCounter > 5) {
 					wakeCounter = 0;
 				}
-				e.Graphics.FillEllipse(FENDER_COLOR, (float)(X - boatLength * Math.Cos(drawBoatHeading - (Math.PI / 1) - 0.8) - em_w / 2), (float)(Y - boatLength * Math.Sin(drawBoatHeading - (Math.PI / 1) - 0.8) - em_w / 2), em_w, em_w);
+				e.Graphics.FillEllipse(FENDER_COLOR, (float)(X - boatLength * Math.Cos(drawBoatHeading - Math.PI - 0.8) - em_w / 2), (float)(Y - boatLength * Math.Sin(drawBoatHeading - Math.PI - 0.8) - em_w / 2), em_w, em_w);
 				e.Graphics.FillEllipse(FENDER_COLOR, (float)(X - boatLength * 0.9 * Math.Cos(drawBoatHeading + 1) - em_w / 2), (float)(Y - boatLength * 0.9 * Math.Sin(drawBoatHeading + 1) - em_w / 2), em_w, em_w);
 				e.Graphics.FillEllipse(FENDER_COLOR, (float)(X - boatLength * 1.9 * Math.Cos(drawBoatHeading + 0.4) - em_w / 2), (float)(Y - boatLength * 1.9 * Math.Sin(drawBoatHeading + 0.4) - em_w / 2), em_w, em_w);
-				e.Graphics.FillEllipse(FENDER_COLOR, (float)(X - boatLength * Math.Cos(drawBoatHeading + (Math.PI / 1) + 0.8) - em_w / 2), (float)(Y - boatLength * Math.Sin(drawBoatHeading + (Math.PI / 1) + 0.8) - em_w / 2), em_w, em_w);
+				e.Graphics.FillEllipse(FENDER_COLOR, (float)(X - boatLength * Math.Cos(drawBoatHeading + Math.PI + 0.8) - em_w / 2), (float)(Y - boatLength * Math.Sin(drawBoatHeading + Math.PI + 0.8) - em_w / 2), em_w, em_w);
 				e.Graphics.FillEllipse(FENDER_COLOR, (float)(X - boatLength * 0.9 * Math.Cos(drawBoatHeading - 1) - em_w / 2), (float)(Y - boatLength * 0.9 * Math.Sin(drawBoatHeading - 1) - em_w / 2), em_w, em_w);
 				e.Graphics.FillEllipse(FENDER_COLOR, (float)(X - boatLength * 1.9 * Math.Cos(drawBoatHeading - 0.4) - em_w / 2), (float)(Y - boatLength * 1.9 * Math.Sin(drawBoatHeading - 0.4) - em_w / 2), em_w, em_w);
 			}
@@ -598,22 +598,22 @@ namespace TalviNo {
 						starWake[wakePointer].yValue = boatY - boatLength * 2.572889185 * Math.Sin(drawBoatHeading - 0.15902318);
 						if (leftShifter == 'F') {
 							portWake[wakePointer].radiusIncrement = Math.Abs(leftThrottle / 400);
-							portWake[wakePointer].angle = drawBoatHeading + (0.75 * (Math.PI / 1));
+							portWake[wakePointer].angle = drawBoatHeading + (0.75 * Math.PI);
 						}
 						else if (leftShifter == 'R') {
 							portWake[wakePointer].radiusIncrement = Math.Abs(leftThrottle / 400);
-							portWake[wakePointer].angle = drawBoatHeading + (1.75 * (Math.PI / 1));
+							portWake[wakePointer].angle = drawBoatHeading + (1.75 * Math.PI);
 						}
 						else {
 							portWake[wakePointer].radiusIncrement = 0;
 						}
 						if (rightShifter == 'F') {
 							starWake[wakePointer].radiusIncrement = Math.Abs(rightThrottle / 200) / 2;
-							starWake[wakePointer].angle = drawBoatHeading + (0.75 * (Math.PI / 1));
+							starWake[wakePointer].angle = drawBoatHeading + (0.75 * Math.PI);
 						}
 						else if (rightShifter == 'R') {
 							starWake[wakePointer].radiusIncrement = Math.Abs(rightThrottle / 200) / 2;
-							starWake[wakePointer].angle = drawBoatHeading + (1.75 * (Math.PI / 1));
+							starWake[wakePointer].angle = drawBoatHeading + (1.75 * Math.PI);
 						}
 						else {
 							starWake[wakePointer].radiusIncrement = 0;
@@ -630,8 +630,8 @@ namespace TalviNo {
 					for (int i = 0; i < 20; i++) {
 						if (portWake[i].radius > 0) {
 							PointF p1 = new PointF((float)(portWake[i].xValue + portWake[i].radius * Math.Cos(portWake[i].angle)), (float)(portWake[i].yValue + portWake[i].radius * Math.Sin(portWake[i].angle)));
-							PointF p2 = new PointF((float)(portWake[i].xValue + portWake[i].radius * Math.Cos(portWake[i].angle + ((Math.PI / 1) / 4))), (float)(portWake[i].yValue + portWake[i].radius * Math.Sin(portWake[i].angle + ((Math.PI / 1) / 4))));
-							PointF p3 = new PointF((float)(portWake[i].xValue + portWake[i].radius * Math.Cos(portWake[i].angle + ((Math.PI / 1) / 2))), (float)(portWake[i].yValue + portWake[i].radius * Math.Sin(portWake[i].angle + ((Math.PI / 1) / 2))));
+							PointF p2 = new PointF((float)(portWake[i].xValue + portWake[i].radius * Math.Cos(portWake[i].angle + (Math.PI / 4))), (float)(portWake[i].yValue + portWake[i].radius * Math.Sin(portWake[i].angle + (Math.PI / 4))));
+							PointF p3 = new PointF((float)(portWake[i].xValue + portWake[i].radius * Math.Cos(portWake[i].angle + (Math.PI / 2))), (float)(portWake[i].yValue + portWake[i].radius * Math.Sin(portWake[i].angle + (Math.PI / 2))));
 							PointF[] curvePoints = { p1, p2, p3 };
 							e.Graphics.DrawCurve(setWakeColor(portWake[i].counter), curvePoints, 0, 2, (float)1);
 						}
@@ -643,8 +643,8 @@ namespace TalviNo {
 					for (int i = 0; i < 20; i++) {
 						if (starWake[i].radius > 0) {
 							PointF p1 = new PointF((float)(starWake[i].xValue + starWake[i].radius * Math.Cos(starWake[i].angle)), (float)(starWake[i].yValue + starWake[i].radius * Math.Sin(starWake[i].angle)));
-							PointF p2 = new PointF((float)(starWake[i].xValue + starWake[i].radius * Math.Cos(starWake[i].angle + ((Math.PI / 1) / 4))), (float)(starWake[i].yValue + starWake[i].radius * Math.Sin(starWake[i].angle + ((Math.PI / 1) / 4))));
-							PointF p3 = new PointF((float)(starWake[i].xValue + starWake[i].radius * Math.Cos(starWake[i].angle + ((Math.PI / 1) / 2))), (float)(starWake[i].yValue + starWake[i].radius * Math.Sin(starWake[i].angle + ((Math.PI / 1) / 2))));
+							PointF p2 = new PointF((float)(starWake[i].xValue + starWake[i].radius * Math.Cos(starWake[i].angle + (Math.PI / 4))), (float)(starWake[i].yValue + starWake[i].radius * Math.Sin(starWake[i].angle + (Math.PI / 4))));
+							PointF p3 = new PointF((float)(starWake[i].xValue + starWake[i].radius * Math.Cos(starWake[i].angle + (Math.PI / 2))), (float)(starWake[i].yValue + starWake[i].radius * Math.Sin(starWake[i].angle + (Math.PI / 2))));
 							PointF[] curvePoints = { p1, p2, p3 };
 							e.Graphics.DrawCurve(setWakeColor(starWake[i].counter), curvePoints, 0, 2, (float)1);
 						}
@@ -664,11 +664,11 @@ namespace TalviNo {
 						portWake[wakePointer].yValue = rudderY;
 						if (leftShifter == 'F') {
 							portWake[wakePointer].radiusIncrement = Math.Abs(leftThrottle / 200) / 2;
-							portWake[wakePointer].angle = drawBoatHeading + (0.75 * (Math.PI / 1));
+							portWake[wakePointer].angle = drawBoatHeading + (0.75 * Math.PI);
 						}
 						else if (leftShifter == 'R') {
 							portWake[wakePointer].radiusIncrement = Math.Abs(leftThrottle / 200) / 2;
-							portWake[wakePointer].angle = drawBoatHeading + (1.75 * (Math.PI / 1));
+							portWake[wakePointer].angle = drawBoatHeading + (1.75 * Math.PI);
 						}
 						else {
 							portWake[wakePointer].radiusIncrement = 0;
@@ -683,8 +683,8 @@ namespace TalviNo {
 					for (int i = 0; i < 20; i++) {
 						if (portWake[i].radius > 0) {
 							PointF p1 = new PointF((float)(portWake[i].xValue + portWake[i].radius * Math.Cos(portWake[i].angle)), (float)(portWake[i].yValue + portWake[i].radius * Math.Sin(portWake[i].angle)));
-							PointF p2 = new PointF((float)(portWake[i].xValue + portWake[i].radius * Math.Cos(portWake[i].angle + ((Math.PI / 1) / 4))), (float)(portWake[i].yValue + portWake[i].radius * Math.Sin(portWake[i].angle + ((Math.PI / 1) / 4))));
-							PointF p3 = new PointF((float)(portWake[i].xValue + portWake[i].radius * Math.Cos(portWake[i].angle + ((Math.PI / 1) / 2))), (float)(portWake[i].yValue + portWake[i].radius * Math.Sin(portWake[i].angle + ((Math.PI / 1) / 2))));
+							PointF p2 = new PointF((float)(portWake[i].xValue + portWake[i].radius * Math.Cos(portWake[i].angle + (Math.PI / 4))), (float)(portWake[i].yValue + portWake[i].radius * Math.Sin(portWake[i].angle + (Math.PI / 4))));
+							PointF p3 = new PointF((float)(portWake[i].xValue + portWake[i].radius * Math.Cos(portWake[i].angle + (Math.PI / 2))), (float)(portWake[i].yValue + portWake[i].radius * Math.Sin(portWake[i].angle + (Math.PI / 2))));
 							PointF[] curvePoints = { p1, p2, p3 };
 							e.Graphics.DrawCurve(setWakeColor(portWake[i].counter), curvePoints, 0, 2, (float)1);
 						}
@@ -771,7 +771,7 @@ namespace TalviNo {
 		private void drawBoatImage(PaintEventArgs e, Bitmap bmp, double X, double Y, double drawBoatHeading) {
 			GraphicsState transform = e.Graphics.Save();
 			e.Graphics.TranslateTransform((float)X, (float)Y);
-			e.Graphics.RotateTransform((float)((drawBoatHeading / (Math.PI / 1)) * 180));
+			e.Graphics.RotateTransform((float)((drawBoatHeading / Math.PI) * 180));
 			e.Graphics.DrawImage(bmp, (float)(-2.6 * boatLength), (float)(-1 * boatLength), (float)(4.5 * boatLength), (float)(2.0 * boatLength));
 			e.Graphics.Restore(transform);
 		}
@@ -873,7 +873,7 @@ namespace TalviNo {
 				e.Graphics.FillRectangle(TRAILER_COLOR, new Rectangle(boatCarrier.xValue, boatCarrier.yValue + hp[11], wp[14], hp[1]));
 			}
 			if (movingBoatSpeed > 0) {
-				drawBoatImage(e, boatImage, movingBoatX, movingBoatY, (Math.PI / 1));
+				drawBoatImage(e, boatImage, movingBoatX, movingBoatY, Math.PI);
 			}
 			// Start indicator instrumentation
 			// Wind Gauge
@@ -889,17 +889,17 @@ namespace TalviNo {
 					e.Graphics.FillEllipse(WHEEL_SHIFTER_COLOR, (float)(windArrowCenterX - em_w + windDotLength * Math.Cos(TO_RADIANS * i)), (float)(windArrowCenterY - em_w + windDotLength * Math.Sin(TO_RADIANS * i)), wp[1], wp[1]);
 				}
 			}
-			e.Graphics.DrawString("30", smallFont, (TEXT_COLOR), (float)(windArrowCenterX + 1.5 * windDotLength * Math.Cos(-(Math.PI / 1) / 3)), (float)(windArrowCenterY + 1.5 * windDotLength * Math.Sin(-(Math.PI / 1) / 3)), sf);
-			e.Graphics.DrawString("60", smallFont, (TEXT_COLOR), (float)(windArrowCenterX + 1.5 * windDotLength * Math.Cos(-(Math.PI / 1) / 6)), (float)(windArrowCenterY + 1.5 * windDotLength * Math.Sin(-(Math.PI / 1) / 6)), sf);
+			e.Graphics.DrawString("30", smallFont, (TEXT_COLOR), (float)(windArrowCenterX + 1.5 * windDotLength * Math.Cos(-Math.PI / 3)), (float)(windArrowCenterY + 1.5 * windDotLength * Math.Sin(-Math.PI / 3)), sf);
+			e.Graphics.DrawString("60", smallFont, (TEXT_COLOR), (float)(windArrowCenterX + 1.5 * windDotLength * Math.Cos(-Math.PI / 6)), (float)(windArrowCenterY + 1.5 * windDotLength * Math.Sin(-Math.PI / 6)), sf);
 			e.Graphics.DrawString("90", smallFont, (TEXT_COLOR), (float)(windArrowCenterX + 1.5 * windDotLength * Math.Cos(0 * Math.PI)), (float)(windArrowCenterY + 1.5 * windDotLength * Math.Sin(0 * Math.PI)), sf);
-			e.Graphics.DrawString("120", smallFont, (TEXT_COLOR), (float)(windArrowCenterX + 1.5 * windDotLength * Math.Cos((Math.PI / 1) / 6)), (float)(windArrowCenterY + 1.5 * windDotLength * Math.Sin((Math.PI / 1) / 6)), sf);
-			e.Graphics.DrawString("150", smallFont, (TEXT_COLOR), (float)(windArrowCenterX + 1.5 * windDotLength * Math.Cos((Math.PI / 1) / 3)), (float)(windArrowCenterY + 1.5 * windDotLength * Math.Sin((Math.PI / 1) / 3)), sf);
-			e.Graphics.DrawString("30", smallFont, (TEXT_COLOR), (float)(windArrowCenterX + 1.5 * windDotLength * Math.Cos(4 * (Math.PI / 1) / 3)), (float)(windArrowCenterY + 1.5 * windDotLength * Math.Sin(4 * (Math.PI / 1) / 3)), sf);
-			e.Graphics.DrawString("60", smallFont, (TEXT_COLOR), (float)(windArrowCenterX + 1.5 * windDotLength * Math.Cos(7 * (Math.PI / 1) / 6)), (float)(windArrowCenterY + 1.5 * windDotLength * Math.Sin(7 * (Math.PI / 1) / 6)), sf);
-			e.Graphics.DrawString("90", smallFont, (TEXT_COLOR), (float)(windArrowCenterX + 1.5 * windDotLength * Math.Cos((Math.PI / 1))), (float)(windArrowCenterY + 1.5 * windDotLength * Math.Sin((Math.PI / 1))), sf);
-			e.Graphics.DrawString("120", smallFont, (TEXT_COLOR), (float)(windArrowCenterX + 1.5 * windDotLength * Math.Cos(5 * (Math.PI / 1) / 6)), (float)(windArrowCenterY + 1.5 * windDotLength * Math.Sin(5 * (Math.PI / 1) / 6)), sf);
-			e.Graphics.DrawString("150", smallFont, (TEXT_COLOR), (float)(windArrowCenterX + 1.5 * windDotLength * Math.Cos(2 * (Math.PI / 1) / 3)), (float)(windArrowCenterY + 1.5 * windDotLength * Math.Sin(2 * (Math.PI / 1) / 3)), sf);
-			e.Graphics.DrawString("Wind", smallFont, (TEXT_COLOR), (float)(windArrowCenterX + 1.6 * windDotLength * Math.Cos(-(Math.PI / 1) / 2)), (float)(windArrowCenterY + 1.6 * windDotLength * Math.Sin(-(Math.PI / 1) / 2)), sf);
+			e.Graphics.DrawString("120", smallFont, (TEXT_COLOR), (float)(windArrowCenterX + 1.5 * windDotLength * Math.Cos(Math.PI / 6)), (float)(windArrowCenterY + 1.5 * windDotLength * Math.Sin(Math.PI / 6)), sf);
+			e.Graphics.DrawString("150", smallFont, (TEXT_COLOR), (float)(windArrowCenterX + 1.5 * windDotLength * Math.Cos(Math.PI / 3)), (float)(windArrowCenterY + 1.5 * windDotLength * Math.Sin(Math.PI / 3)), sf);
+			e.Graphics.DrawString("30", smallFont, (TEXT_COLOR), (float)(windArrowCenterX + 1.5 * windDotLength * Math.Cos(4 * Math.PI / 3)), (float)(windArrowCenterY + 1.5 * windDotLength * Math.Sin(4 * Math.PI / 3)), sf);
+			e.Graphics.DrawString("60", smallFont, (TEXT_COLOR), (float)(windArrowCenterX + 1.5 * windDotLength * Math.Cos(7 * Math.PI / 6)), (float)(windArrowCenterY + 1.5 * windDotLength * Math.Sin(7 * Math.PI / 6)), sf);
+			e.Graphics.DrawString("90", smallFont, (TEXT_COLOR), (float)(windArrowCenterX + 1.5 * windDotLength * Math.Cos(Math.PI)), (float)(windArrowCenterY + 1.5 * windDotLength * Math.Sin(Math.PI)), sf);
+			e.Graphics.DrawString("120", smallFont, (TEXT_COLOR), (float)(windArrowCenterX + 1.5 * windDotLength * Math.Cos(5 * Math.PI / 6)), (float)(windArrowCenterY + 1.5 * windDotLength * Math.Sin(5 * Math.PI / 6)), sf);
+			e.Graphics.DrawString("150", smallFont, (TEXT_COLOR), (float)(windArrowCenterX + 1.5 * windDotLength * Math.Cos(2 * Math.PI / 3)), (float)(windArrowCenterY + 1.5 * windDotLength * Math.Sin(2 * Math.PI / 3)), sf);
+			e.Graphics.DrawString("Wind", smallFont, (TEXT_COLOR), (float)(windArrowCenterX + 1.6 * windDotLength * Math.Cos(-Math.PI / 2)), (float)(windArrowCenterY + 1.6 * windDotLength * Math.Sin(-Math.PI / 2)), sf);
 			e.Graphics.DrawString(windSpeed.ToString(), smallFont, (TEXT_COLOR), (float)windArrowCenterX, (float)windArrowCenterY, sf);
 			// Water Gauge
 			e.Graphics.DrawLine(PEN_GUAGE_COLOR, (float)(waterArrowCenterX + waterDotLength / 2 * Math.Cos(TO_RADIANS * (waterDirection + 90.0))), (float)(waterArrowCenterY + waterDotLength / 2 * Math.Sin(TO_RADIANS * (waterDirection + 90.0))), (float)(waterArrowCenterX + waterDotLength * Math.Cos(TO_RADIANS * (waterDirection + 90.0))), (float)(waterArrowCenterY + waterDotLength * Math.Sin(TO_RADIANS * (waterDirection + 90.0))));
@@ -914,17 +914,17 @@ namespace TalviNo {
 					e.Graphics.FillEllipse(WHEEL_SHIFTER_COLOR, (float)(waterArrowCenterX - em_w + waterDotLength * Math.Cos(TO_RADIANS * i)), (float)(waterArrowCenterY - em_w + waterDotLength * Math.Sin(TO_RADIANS * i)), wp[1], wp[1]);
 				}
 			}
-			e.Graphics.DrawString("30", smallFont, (TEXT_COLOR), (float)(waterArrowCenterX + 1.5 * waterDotLength * Math.Cos(-(Math.PI / 1) / 3)), (float)(waterArrowCenterY + 1.5 * waterDotLength * Math.Sin(-(Math.PI / 1) / 3)), sf);
-			e.Graphics.DrawString("60", smallFont, (TEXT_COLOR), (float)(waterArrowCenterX + 1.5 * waterDotLength * Math.Cos(-(Math.PI / 1) / 6)), (float)(waterArrowCenterY + 1.5 * waterDotLength * Math.Sin(-(Math.PI / 1) / 6)), sf);
+			e.Graphics.DrawString("30", smallFont, (TEXT_COLOR), (float)(waterArrowCenterX + 1.5 * waterDotLength * Math.Cos(-Math.PI / 3)), (float)(waterArrowCenterY + 1.5 * waterDotLength * Math.Sin(-Math.PI / 3)), sf);
+			e.Graphics.DrawString("60", smallFont, (TEXT_COLOR), (float)(waterArrowCenterX + 1.5 * waterDotLength * Math.Cos(-Math.PI / 6)), (float)(waterArrowCenterY + 1.5 * waterDotLength * Math.Sin(-Math.PI / 6)), sf);
 			e.Graphics.DrawString("90", smallFont, (TEXT_COLOR), (float)(waterArrowCenterX + 1.5 * waterDotLength * Math.Cos(0 * Math.PI)), (float)(waterArrowCenterY + 1.5 * waterDotLength * Math.Sin(0 * Math.PI)), sf);
-			e.Graphics.DrawString("120", smallFont, (TEXT_COLOR), (float)(waterArrowCenterX + 1.5 * waterDotLength * Math.Cos((Math.PI / 1) / 6)), (float)(waterArrowCenterY + 1.5 * waterDotLength * Math.Sin((Math.PI / 1) / 6)), sf);
-			e.Graphics.DrawString("150", smallFont, (TEXT_COLOR), (float)(waterArrowCenterX + 1.5 * waterDotLength * Math.Cos((Math.PI / 1) / 3)), (float)(waterArrowCenterY + 1.5 * waterDotLength * Math.Sin((Math.PI / 1) / 3)), sf);
-			e.Graphics.DrawString("30", smallFont, (TEXT_COLOR), (float)(waterArrowCenterX + 1.5 * waterDotLength * Math.Cos(4 * (Math.PI / 1) / 3)), (float)(waterArrowCenterY + 1.5 * waterDotLength * Math.Sin(4 * (Math.PI / 1) / 3)), sf);
-			e.Graphics.DrawString("60", smallFont, (TEXT_COLOR), (float)(waterArrowCenterX + 1.5 * waterDotLength * Math.Cos(7 * (Math.PI / 1) / 6)), (float)(waterArrowCenterY + 1.5 * waterDotLength * Math.Sin(7 * (Math.PI / 1) / 6)), sf);
-			e.Graphics.DrawString("90", smallFont, (TEXT_COLOR), (float)(waterArrowCenterX + 1.5 * waterDotLength * Math.Cos((Math.PI / 1))), (float)(waterArrowCenterY + 1.5 * waterDotLength * Math.Sin((Math.PI / 1))), sf);
-			e.Graphics.DrawString("120", smallFont, (TEXT_COLOR), (float)(waterArrowCenterX + 1.5 * waterDotLength * Math.Cos(5 * (Math.PI / 1) / 6)), (float)(waterArrowCenterY + 1.5 * waterDotLength * Math.Sin(5 * (Math.PI / 1) / 6)), sf);
-			e.Graphics.DrawString("150", smallFont, (TEXT_COLOR), (float)(waterArrowCenterX + 1.5 * waterDotLength * Math.Cos(2 * (Math.PI / 1) / 3)), (float)(waterArrowCenterY + 1.5 * waterDotLength * Math.Sin(2 * (Math.PI / 1) / 3)), sf);
-			e.Graphics.DrawString("Water", smallFont, (TEXT_COLOR), (float)(waterArrowCenterX + 1.6 * waterDotLength * Math.Cos(-(Math.PI / 1) / 2)), (float)(waterArrowCenterY + 1.6 * waterDotLength * Math.Sin(-(Math.PI / 1) / 2)), sf);
+			e.Graphics.DrawString("120", smallFont, (TEXT_COLOR), (float)(waterArrowCenterX + 1.5 * waterDotLength * Math.Cos(Math.PI / 6)), (float)(waterArrowCenterY + 1.5 * waterDotLength * Math.Sin(Math.PI / 6)), sf);
+			e.Graphics.DrawString("150", smallFont, (TEXT_COLOR), (float)(waterArrowCenterX + 1.5 * waterDotLength * Math.Cos(Math.PI / 3)), (float)(waterArrowCenterY + 1.5 * waterDotLength * Math.Sin(Math.PI / 3)), sf);
+			e.Graphics.DrawString("30", smallFont, (TEXT_COLOR), (float)(waterArrowCenterX + 1.5 * waterDotLength * Math.Cos(4 * Math.PI / 3)), (float)(waterArrowCenterY + 1.5 * waterDotLength * Math.Sin(4 * Math.PI / 3)), sf);
+			e.Graphics.DrawString("60", smallFont, (TEXT_COLOR), (float)(waterArrowCenterX + 1.5 * waterDotLength * Math.Cos(7 * Math.PI / 6)), (float)(waterArrowCenterY + 1.5 * waterDotLength * Math.Sin(7 * Math.PI / 6)), sf);
+			e.Graphics.DrawString("90", smallFont, (TEXT_COLOR), (float)(waterArrowCenterX + 1.5 * waterDotLength * Math.Cos(Math.PI)), (float)(waterArrowCenterY + 1.5 * waterDotLength * Math.Sin(Math.PI)), sf);
+			e.Graphics.DrawString("120", smallFont, (TEXT_COLOR), (float)(waterArrowCenterX + 1.5 * waterDotLength * Math.Cos(5 * Math.PI / 6)), (float)(waterArrowCenterY + 1.5 * waterDotLength * Math.Sin(5 * Math.PI / 6)), sf);
+			e.Graphics.DrawString("150", smallFont, (TEXT_COLOR), (float)(waterArrowCenterX + 1.5 * waterDotLength * Math.Cos(2 * Math.PI / 3)), (float)(waterArrowCenterY + 1.5 * waterDotLength * Math.Sin(2 * Math.PI / 3)), sf);
+			e.Graphics.DrawString("Water", smallFont, (TEXT_COLOR), (float)(waterArrowCenterX + 1.6 * waterDotLength * Math.Cos(-Math.PI / 2)), (float)(waterArrowCenterY + 1.6 * waterDotLength * Math.Sin(-Math.PI / 2)), sf);
 			e.Graphics.DrawString(waterSpeed.ToString(), smallFont, (TEXT_COLOR), (float)waterArrowCenterX, (float)waterArrowCenterY, sf);
 			// Wind/Water Control Box
 			e.Graphics.FillRectangle(INDICATOR_COLOR, wp[10] + 3 * em_w / 2, hp[72], wp[4], hp[2]);
@@ -936,36 +936,36 @@ namespace TalviNo {
 					e.Graphics.FillRectangle(WHEEL_SHIFTER_COLOR, wp[13] + 3 * em_w / 2, hp[72], wp[1], hp[2]);
 					break;
 			}
-			apointA = new PointF((float)(waterArrowCenterX - wp[7] + em_w + 1.5 * waterArrowLength * Math.Cos((Math.PI / 1) / 2)), (float)(waterArrowCenterY + hp[1] + 1.5 * waterArrowLength * Math.Sin((Math.PI / 1) / 2)));
-			apointB = new PointF((float)(waterArrowCenterX - wp[7] + em_w + 0.8 * waterArrowLength * Math.Cos(7 * (Math.PI / 1) / 18)), (float)(waterArrowCenterY + hp[1] + 0.8 * waterArrowLength * Math.Sin(7 * (Math.PI / 1) / 18)));
-			apointC = new PointF((float)(waterArrowCenterX - wp[7] + em_w + 0.8 * waterArrowLength * Math.Cos(11 * (Math.PI / 1) / 18)), (float)(waterArrowCenterY + hp[1] + 0.8 * waterArrowLength * Math.Sin(11 * (Math.PI / 1) / 18)));
+			apointA = new PointF((float)(waterArrowCenterX - wp[7] + em_w + 1.5 * waterArrowLength * Math.Cos(Math.PI / 2)), (float)(waterArrowCenterY + hp[1] + 1.5 * waterArrowLength * Math.Sin(Math.PI / 2)));
+			apointB = new PointF((float)(waterArrowCenterX - wp[7] + em_w + 0.8 * waterArrowLength * Math.Cos(7 * Math.PI / 18)), (float)(waterArrowCenterY + hp[1] + 0.8 * waterArrowLength * Math.Sin(7 * Math.PI / 18)));
+			apointC = new PointF((float)(waterArrowCenterX - wp[7] + em_w + 0.8 * waterArrowLength * Math.Cos(11 * Math.PI / 18)), (float)(waterArrowCenterY + hp[1] + 0.8 * waterArrowLength * Math.Sin(11 * Math.PI / 18)));
 			curvePointsA = new PointF[] {
 				apointA,
 				apointB,
 				apointC
 			};
 			e.Graphics.FillPolygon(INDICATOR_COLOR, curvePointsA);
-			bpointA = new PointF((float)(waterArrowCenterX - wp[7] + em_w + 1.5 * waterArrowLength * Math.Cos((3 * Math.PI / 2))), (float)(waterArrowCenterY + hp[3] + 1.5 * waterArrowLength * Math.Sin(3 * (Math.PI / 1) / 2)));
-			bpointB = new PointF((float)(waterArrowCenterX - wp[7] + em_w + 0.8 * waterArrowLength * Math.Cos(25 * (Math.PI / 1) / 18)), (float)(waterArrowCenterY + hp[3] + 0.8 * waterArrowLength * Math.Sin(25 * (Math.PI / 1) / 18)));
-			bpointC = new PointF((float)(waterArrowCenterX - wp[7] + em_w + 0.8 * waterArrowLength * Math.Cos(29 * (Math.PI / 1) / 18)), (float)(waterArrowCenterY + hp[3] + 0.8 * waterArrowLength * Math.Sin(29 * (Math.PI / 1) / 18)));
+			bpointA = new PointF((float)(waterArrowCenterX - wp[7] + em_w + 1.5 * waterArrowLength * Math.Cos((3 * Math.PI / 2))), (float)(waterArrowCenterY + hp[3] + 1.5 * waterArrowLength * Math.Sin(3 * Math.PI / 2)));
+			bpointB = new PointF((float)(waterArrowCenterX - wp[7] + em_w + 0.8 * waterArrowLength * Math.Cos(25 * Math.PI / 18)), (float)(waterArrowCenterY + hp[3] + 0.8 * waterArrowLength * Math.Sin(25 * Math.PI / 18)));
+			bpointC = new PointF((float)(waterArrowCenterX - wp[7] + em_w + 0.8 * waterArrowLength * Math.Cos(29 * Math.PI / 18)), (float)(waterArrowCenterY + hp[3] + 0.8 * waterArrowLength * Math.Sin(29 * Math.PI / 18)));
 			curvePointsB = new PointF[] {
 				bpointA,
 				bpointB,
 				bpointC
 			};
 			e.Graphics.FillPolygon(INDICATOR_COLOR, curvePointsB);
-			cpointA = new PointF((float)(waterArrowCenterX - wp[6] + em_w + 1.5 * waterArrowLength * Math.Cos((Math.PI / 1))), (float)(waterArrowCenterY + hp[2] + 1.5 * waterArrowLength * Math.Sin((Math.PI / 1))));
-			cpointB = new PointF((float)(waterArrowCenterX - wp[6] + em_w + 0.8 * waterArrowLength * Math.Cos(16 * (Math.PI / 1) / 18)), (float)(waterArrowCenterY + hp[2] + 0.8 * waterArrowLength * Math.Sin(16 * (Math.PI / 1) / 18)));
-			cpointC = new PointF((float)(waterArrowCenterX - wp[6] + em_w + 0.8 * waterArrowLength * Math.Cos(20 * (Math.PI / 1) / 18)), (float)(waterArrowCenterY + hp[2] + 0.8 * waterArrowLength * Math.Sin(20 * (Math.PI / 1) / 18)));
+			cpointA = new PointF((float)(waterArrowCenterX - wp[6] + em_w + 1.5 * waterArrowLength * Math.Cos(Math.PI)), (float)(waterArrowCenterY + hp[2] + 1.5 * waterArrowLength * Math.Sin(Math.PI)));
+			cpointB = new PointF((float)(waterArrowCenterX - wp[6] + em_w + 0.8 * waterArrowLength * Math.Cos(16 * Math.PI / 18)), (float)(waterArrowCenterY + hp[2] + 0.8 * waterArrowLength * Math.Sin(16 * Math.PI / 18)));
+			cpointC = new PointF((float)(waterArrowCenterX - wp[6] + em_w + 0.8 * waterArrowLength * Math.Cos(20 * Math.PI / 18)), (float)(waterArrowCenterY + hp[2] + 0.8 * waterArrowLength * Math.Sin(20 * Math.PI / 18)));
 			curvePointsC = new PointF[] {
 				cpointA,
 				cpointB,
 				cpointC
 			};
 			e.Graphics.FillPolygon(INDICATOR_COLOR, curvePointsC);
-			dpointA = new PointF((float)(waterArrowCenterX - wp[8] + em_w + 1.5 * waterArrowLength * Math.Cos((0))), (float)(waterArrowCenterY + hp[2] + 1.5 * waterArrowLength * Math.Sin(0 * (Math.PI / 1))));
-			dpointB = new PointF((float)(waterArrowCenterX - wp[8] + em_w + 0.8 * waterArrowLength * Math.Cos(-2 * (Math.PI / 1) / 18)), (float)(waterArrowCenterY + hp[2] + 0.8 * waterArrowLength * Math.Sin(-2 * (Math.PI / 1) / 18)));
-			dpointC = new PointF((float)(waterArrowCenterX - wp[8] + em_w + 0.8 * waterArrowLength * Math.Cos(2 * (Math.PI / 1) / 18)), (float)(waterArrowCenterY + hp[2] + 0.8 * waterArrowLength * Math.Sin(2 * (Math.PI / 1) / 18)));
+			dpointA = new PointF((float)(waterArrowCenterX - wp[8] + em_w + 1.5 * waterArrowLength * Math.Cos((0))), (float)(waterArrowCenterY + hp[2] + 1.5 * waterArrowLength * Math.Sin(0 * Math.PI)));
+			dpointB = new PointF((float)(waterArrowCenterX - wp[8] + em_w + 0.8 * waterArrowLength * Math.Cos(-2 * Math.PI / 18)), (float)(waterArrowCenterY + hp[2] + 0.8 * waterArrowLength * Math.Sin(-2 * Math.PI / 18)));
+			dpointC = new PointF((float)(waterArrowCenterX - wp[8] + em_w + 0.8 * waterArrowLength * Math.Cos(2 * Math.PI / 18)), (float)(waterArrowCenterY + hp[2] + 0.8 * waterArrowLength * Math.Sin(2 * Math.PI / 18)));
 			curvePointsD = new PointF[] {
 				dpointA,
 				dpointB,
@@ -987,18 +987,18 @@ namespace TalviNo {
 					e.Graphics.FillEllipse(WHEEL_SHIFTER_COLOR, (float)(speedometerArrowCenterX - em_w + speedometerDotLength * Math.Cos(TO_RADIANS * i)), (float)(speedometerArrowCenterY - em_w + speedometerDotLength * Math.Sin(TO_RADIANS * i)), wp[1], wp[1]);
 				}
 			}
-			e.Graphics.DrawString("25", smallFont, (TEXT_COLOR), (float)(speedometerArrowCenterX + 1.5 * speedometerDotLength * Math.Cos(-(Math.PI / 1) / 2)), (float)(speedometerArrowCenterY + 1.5 * speedometerDotLength * Math.Sin(-(Math.PI / 1) / 2)), sf);
-			e.Graphics.DrawString("30", smallFont, (TEXT_COLOR), (float)(speedometerArrowCenterX + 1.5 * speedometerDotLength * Math.Cos(-(Math.PI / 1) / 3)), (float)(speedometerArrowCenterY + 1.5 * speedometerDotLength * Math.Sin(-(Math.PI / 1) / 3)), sf);
-			e.Graphics.DrawString("35", smallFont, (TEXT_COLOR), (float)(speedometerArrowCenterX + 1.5 * speedometerDotLength * Math.Cos(-(Math.PI / 1) / 6)), (float)(speedometerArrowCenterY + 1.5 * speedometerDotLength * Math.Sin(-(Math.PI / 1) / 6)), sf);
+			e.Graphics.DrawString("25", smallFont, (TEXT_COLOR), (float)(speedometerArrowCenterX + 1.5 * speedometerDotLength * Math.Cos(-Math.PI / 2)), (float)(speedometerArrowCenterY + 1.5 * speedometerDotLength * Math.Sin(-Math.PI / 2)), sf);
+			e.Graphics.DrawString("30", smallFont, (TEXT_COLOR), (float)(speedometerArrowCenterX + 1.5 * speedometerDotLength * Math.Cos(-Math.PI / 3)), (float)(speedometerArrowCenterY + 1.5 * speedometerDotLength * Math.Sin(-Math.PI / 3)), sf);
+			e.Graphics.DrawString("35", smallFont, (TEXT_COLOR), (float)(speedometerArrowCenterX + 1.5 * speedometerDotLength * Math.Cos(-Math.PI / 6)), (float)(speedometerArrowCenterY + 1.5 * speedometerDotLength * Math.Sin(-Math.PI / 6)), sf);
 			e.Graphics.DrawString("40", smallFont, (TEXT_COLOR), (float)(speedometerArrowCenterX + 1.5 * speedometerDotLength * Math.Cos(0 * Math.PI)), (float)(speedometerArrowCenterY + 1.5 * speedometerDotLength * Math.Sin(0 * Math.PI)), sf);
-			e.Graphics.DrawString("45", smallFont, (TEXT_COLOR), (float)(speedometerArrowCenterX + 1.5 * speedometerDotLength * Math.Cos((Math.PI / 1) / 6)), (float)(speedometerArrowCenterY + 1.5 * speedometerDotLength * Math.Sin((Math.PI / 1) / 6)), sf);
-			e.Graphics.DrawString("50", smallFont, (TEXT_COLOR), (float)(speedometerArrowCenterX + 1.5 * speedometerDotLength * Math.Cos((Math.PI / 1) / 3)), (float)(speedometerArrowCenterY + 1.5 * speedometerDotLength * Math.Sin((Math.PI / 1) / 3)), sf);
-			e.Graphics.DrawString("20", smallFont, (TEXT_COLOR), (float)(speedometerArrowCenterX + 1.5 * speedometerDotLength * Math.Cos(4 * (Math.PI / 1) / 3)), (float)(speedometerArrowCenterY + 1.5 * speedometerDotLength * Math.Sin(4 * (Math.PI / 1) / 3)), sf);
-			e.Graphics.DrawString("15", smallFont, (TEXT_COLOR), (float)(speedometerArrowCenterX + 1.5 * speedometerDotLength * Math.Cos(7 * (Math.PI / 1) / 6)), (float)(speedometerArrowCenterY + 1.5 * speedometerDotLength * Math.Sin(7 * (Math.PI / 1) / 6)), sf);
-			e.Graphics.DrawString("10", smallFont, (TEXT_COLOR), (float)(speedometerArrowCenterX + 1.5 * speedometerDotLength * Math.Cos((Math.PI / 1))), (float)(speedometerArrowCenterY + 1.5 * speedometerDotLength * Math.Sin((Math.PI / 1))), sf);
-			e.Graphics.DrawString("5", smallFont, (TEXT_COLOR), (float)(speedometerArrowCenterX + 1.5 * speedometerDotLength * Math.Cos(5 * (Math.PI / 1) / 6)), (float)(speedometerArrowCenterY + 1.5 * speedometerDotLength * Math.Sin(5 * (Math.PI / 1) / 6)), sf);
-			e.Graphics.DrawString("0", smallFont, (TEXT_COLOR), (float)(speedometerArrowCenterX + 1.5 * speedometerDotLength * Math.Cos(2 * (Math.PI / 1) / 3)), (float)(speedometerArrowCenterY + 1.5 * speedometerDotLength * Math.Sin(2 * (Math.PI / 1) / 3)), sf);
-			e.Graphics.DrawString("Knots", smallFont, (TEXT_COLOR), (float)(speedometerArrowCenterX + 1.7 * speedometerDotLength * Math.Cos((Math.PI / 1) / 2)), (float)(speedometerArrowCenterY + 1.7 * speedometerDotLength * Math.Sin((Math.PI / 1) / 2)), sf);
+			e.Graphics.DrawString("45", smallFont, (TEXT_COLOR), (float)(speedometerArrowCenterX + 1.5 * speedometerDotLength * Math.Cos(Math.PI / 6)), (float)(speedometerArrowCenterY + 1.5 * speedometerDotLength * Math.Sin(Math.PI / 6)), sf);
+			e.Graphics.DrawString("50", smallFont, (TEXT_COLOR), (float)(speedometerArrowCenterX + 1.5 * speedometerDotLength * Math.Cos(Math.PI / 3)), (float)(speedometerArrowCenterY + 1.5 * speedometerDotLength * Math.Sin(Math.PI / 3)), sf);
+			e.Graphics.DrawString("20", smallFont, (TEXT_COLOR), (float)(speedometerArrowCenterX + 1.5 * speedometerDotLength * Math.Cos(4 * Math.PI / 3)), (float)(speedometerArrowCenterY + 1.5 * speedometerDotLength * Math.Sin(4 * Math.PI / 3)), sf);
+			e.Graphics.DrawString("15", smallFont, (TEXT_COLOR), (float)(speedometerArrowCenterX + 1.5 * speedometerDotLength * Math.Cos(7 * Math.PI / 6)), (float)(speedometerArrowCenterY + 1.5 * speedometerDotLength * Math.Sin(7 * Math.PI / 6)), sf);
+			e.Graphics.DrawString("10", smallFont, (TEXT_COLOR), (float)(speedometerArrowCenterX + 1.5 * speedometerDotLength * Math.Cos(Math.PI)), (float)(speedometerArrowCenterY + 1.5 * speedometerDotLength * Math.Sin(Math.PI)), sf);
+			e.Graphics.DrawString("5", smallFont, (TEXT_COLOR), (float)(speedometerArrowCenterX + 1.5 * speedometerDotLength * Math.Cos(5 * Math.PI / 6)), (float)(speedometerArrowCenterY + 1.5 * speedometerDotLength * Math.Sin(5 * Math.PI / 6)), sf);
+			e.Graphics.DrawString("0", smallFont, (TEXT_COLOR), (float)(speedometerArrowCenterX + 1.5 * speedometerDotLength * Math.Cos(2 * Math.PI / 3)), (float)(speedometerArrowCenterY + 1.5 * speedometerDotLength * Math.Sin(2 * Math.PI / 3)), sf);
+			e.Graphics.DrawString("Knots", smallFont, (TEXT_COLOR), (float)(speedometerArrowCenterX + 1.7 * speedometerDotLength * Math.Cos(Math.PI / 2)), (float)(speedometerArrowCenterY + 1.7 * speedometerDotLength * Math.Sin(Math.PI / 2)), sf);
 			e.Graphics.DrawString(Math.Abs(Math.Round(boatSpeed * 2 / 3 * Weight_Factor)).ToString(), smallFont, (TEXT_COLOR), (float)speedometerArrowCenterX, (float)speedometerArrowCenterY, sf);
 			sf.Dispose();
 			//thrusters
@@ -1144,7 +1144,7 @@ namespace TalviNo {
 				for (int i = 0; i < 3; i++) {
 					if (cleats[i].xValue > 0 && cleats[i].yValue > 0) {
 						if (cleats[i].connection == 'N') {
-							lineLength = Math.Sqrt((Math.Pow((cleats[i].xValue - (boatX - boatLength * Math.Cos(boatHeading - (Math.PI / 1) - 0.8))), 2) + Math.Pow((cleats[i].yValue - (boatY - boatLength * Math.Sin(boatHeading - (Math.PI / 1) - 0.8))), 2)));
+							lineLength = Math.Sqrt((Math.Pow((cleats[i].xValue - (boatX - boatLength * Math.Cos(boatHeading - Math.PI - 0.8))), 2) + Math.Pow((cleats[i].yValue - (boatY - boatLength * Math.Sin(boatHeading - Math.PI - 0.8))), 2)));
 							cleats[i].connection = 'A';
 							if (Math.Sqrt((Math.Pow((cleats[i].xValue - (boatX - boatLength * 0.9 * Math.Cos(boatHeading + 1))), 2) + Math.Pow((cleats[i].yValue - (boatY - boatLength * 0.9 * Math.Sin(boatHeading + 1))), 2))) < lineLength) {
 								lineLength = Math.Sqrt((Math.Pow((cleats[i].xValue - (boatX - boatLength * 0.9 * Math.Cos(boatHeading + 1))), 2) + Math.Pow((cleats[i].yValue - (boatY - boatLength * 0.9 * Math.Sin(boatHeading + 1))), 2)));
@@ -1154,8 +1154,8 @@ namespace TalviNo {
 								lineLength = Math.Sqrt((Math.Pow((cleats[i].xValue - (boatX - boatLength * 2.0f * Math.Cos(boatHeading + 0.4))), 2) + Math.Pow((cleats[i].yValue - (boatY - boatLength * 2.0f * Math.Sin(boatHeading + 0.4))), 2)));
 								cleats[i].connection = 'C';
 							}
-							if (Math.Sqrt((Math.Pow((cleats[i].xValue - (boatX - boatLength * Math.Cos(boatHeading - (Math.PI / 1) + 0.8))), 2) + Math.Pow((cleats[i].yValue - (boatY - boatLength * Math.Sin(boatHeading - (Math.PI / 1) + 0.8))), 2))) < lineLength) {
-								lineLength = Math.Sqrt((Math.Pow((cleats[i].xValue - (boatX - boatLength * Math.Cos(boatHeading - (Math.PI / 1) + 0.8))), 2) + Math.Pow((cleats[i].yValue - (boatY - boatLength * Math.Sin(boatHeading - (Math.PI / 1) + 0.8))), 2)));
+							if (Math.Sqrt((Math.Pow((cleats[i].xValue - (boatX - boatLength * Math.Cos(boatHeading - Math.PI + 0.8))), 2) + Math.Pow((cleats[i].yValue - (boatY - boatLength * Math.Sin(boatHeading - Math.PI + 0.8))), 2))) < lineLength) {
+								lineLength = Math.Sqrt((Math.Pow((cleats[i].xValue - (boatX - boatLength * Math.Cos(boatHeading - Math.PI + 0.8))), 2) + Math.Pow((cleats[i].yValue - (boatY - boatLength * Math.Sin(boatHeading - Math.PI + 0.8))), 2)));
 								cleats[i].connection = 'D';
 							}
 							if (Math.Sqrt((Math.Pow((cleats[i].xValue - (boatX - boatLength * 0.9 * Math.Cos(boatHeading - 1))), 2) + Math.Pow((cleats[i].yValue - (boatY - boatLength * 0.9 * Math.Sin(boatHeading - 1))), 2))) < lineLength) {
@@ -1177,16 +1177,16 @@ namespace TalviNo {
 							switch (cleats[i].connection) {
 								case 'A':
 									if (cleats[i].lineLength == MAX_LINE_LENGTH) {
-										cleats[i].lineLength = Math.Sqrt((Math.Pow((cleats[i].xValue - (boatX - boatLength * Math.Cos(boatHeading - (Math.PI / 1) - 0.8))), 2) + Math.Pow((cleats[i].yValue - (boatY - boatLength * Math.Sin(boatHeading - (Math.PI / 1) - 0.8))), 2)));
+										cleats[i].lineLength = Math.Sqrt((Math.Pow((cleats[i].xValue - (boatX - boatLength * Math.Cos(boatHeading - Math.PI - 0.8))), 2) + Math.Pow((cleats[i].yValue - (boatY - boatLength * Math.Sin(boatHeading - Math.PI - 0.8))), 2)));
 										linePen = PEN_TAUT_LINE_COLOR;
 									}
-									if (Math.Abs((cleats[i].lineLength - (Math.Sqrt((Math.Pow((cleats[i].xValue - (boatX - boatLength * Math.Cos(boatHeading - (Math.PI / 1) - 0.8))), 2) + Math.Pow((cleats[i].yValue - (boatY - boatLength * Math.Sin(boatHeading - (Math.PI / 1) - 0.8))), 2)))))) < em_w) {
+									if (Math.Abs((cleats[i].lineLength - (Math.Sqrt((Math.Pow((cleats[i].xValue - (boatX - boatLength * Math.Cos(boatHeading - Math.PI - 0.8))), 2) + Math.Pow((cleats[i].yValue - (boatY - boatLength * Math.Sin(boatHeading - Math.PI - 0.8))), 2)))))) < em_w) {
 										linePen = PEN_TAUT_LINE_COLOR;
 									}
 									else {
 										linePen = PEN_SLACK_LINE_COLOR;
 									}
-									e.Graphics.DrawLine(linePen, (float)(boatX - boatLength * Math.Cos(boatHeading - (Math.PI / 1) - 0.8)), (float)(boatY - boatLength * Math.Sin(boatHeading - (Math.PI / 1) - 0.8)), (float)(cleats[i].xValue), (float)(cleats[i].yValue));
+									e.Graphics.DrawLine(linePen, (float)(boatX - boatLength * Math.Cos(boatHeading - Math.PI - 0.8)), (float)(boatY - boatLength * Math.Sin(boatHeading - Math.PI - 0.8)), (float)(cleats[i].xValue), (float)(cleats[i].yValue));
 									break;
 								case 'B':
 									if (cleats[i].lineLength == MAX_LINE_LENGTH) {
@@ -1221,16 +1221,16 @@ namespace TalviNo {
 							switch (cleats[i].connection) {
 								case 'D':
 									if (cleats[i].lineLength == MAX_LINE_LENGTH) {
-										cleats[i].lineLength = Math.Sqrt((Math.Pow((cleats[i].xValue - (boatX - boatLength * Math.Cos(boatHeading - (Math.PI / 1) + 0.8))), 2) + Math.Pow((cleats[i].yValue - (boatY - boatLength * Math.Sin(boatHeading - (Math.PI / 1) + 0.8))), 2)));
+										cleats[i].lineLength = Math.Sqrt((Math.Pow((cleats[i].xValue - (boatX - boatLength * Math.Cos(boatHeading - Math.PI + 0.8))), 2) + Math.Pow((cleats[i].yValue - (boatY - boatLength * Math.Sin(boatHeading - Math.PI + 0.8))), 2)));
 										linePen = PEN_TAUT_LINE_COLOR;
 									}
-									if (Math.Abs((cleats[i].lineLength - (Math.Sqrt((Math.Pow((cleats[i].xValue - (boatX - boatLength * Math.Cos(boatHeading - (Math.PI / 1) + 0.8))), 2) + Math.Pow((cleats[i].yValue - (boatY - boatLength * Math.Sin(boatHeading - (Math.PI / 1) + 0.8))), 2)))))) < em_w) {
+									if (Math.Abs((cleats[i].lineLength - (Math.Sqrt((Math.Pow((cleats[i].xValue - (boatX - boatLength * Math.Cos(boatHeading - Math.PI + 0.8))), 2) + Math.Pow((cleats[i].yValue - (boatY - boatLength * Math.Sin(boatHeading - Math.PI + 0.8))), 2)))))) < em_w) {
 										linePen = PEN_TAUT_LINE_COLOR;
 									}
 									else {
 										linePen = PEN_SLACK_LINE_COLOR;
 									}
-									e.Graphics.DrawLine(linePen, (float)(boatX - boatLength * Math.Cos(boatHeading + (Math.PI / 1) + 0.8)), (float)(boatY - boatLength * Math.Sin(boatHeading + (Math.PI / 1) + 0.8)), (float)(cleats[i].xValue), (float)(cleats[i].yValue));
+									e.Graphics.DrawLine(linePen, (float)(boatX - boatLength * Math.Cos(boatHeading + Math.PI + 0.8)), (float)(boatY - boatLength * Math.Sin(boatHeading + Math.PI + 0.8)), (float)(cleats[i].xValue), (float)(cleats[i].yValue));
 									break;
 								case 'E':
 									if (cleats[i].lineLength == MAX_LINE_LENGTH) {
@@ -1556,7 +1556,7 @@ namespace TalviNo {
 				windWaterSelector = 'A';
 			}
 			// water up
-			if (mouseX > waterArrowCenterX - wp[7] + waterArrowLength * Math.Cos((Math.PI / 1) / 2) && mouseX < waterArrowCenterX - wp[7] + waterArrowLength * Math.Cos((Math.PI / 1) / 2) + wp[1] && mouseY > waterArrowCenterY - em_h + waterArrowLength * Math.Sin((Math.PI / 1) / 2) && mouseY < waterArrowCenterY - em_h + waterArrowLength * Math.Sin((Math.PI / 1) / 2) + hp[3]) {
+			if (mouseX > waterArrowCenterX - wp[7] + waterArrowLength * Math.Cos(Math.PI / 2) && mouseX < waterArrowCenterX - wp[7] + waterArrowLength * Math.Cos(Math.PI / 2) + wp[1] && mouseY > waterArrowCenterY - em_h + waterArrowLength * Math.Sin(Math.PI / 2) && mouseY < waterArrowCenterY - em_h + waterArrowLength * Math.Sin(Math.PI / 2) + hp[3]) {
 				switch (windWaterSelector) {
 					case 'I':
 						if (baseWindSpeed > 0) {
@@ -1586,7 +1586,7 @@ namespace TalviNo {
 				}
 			}
 			// water left
-			if (mouseX > waterArrowCenterX - wp[7] + waterArrowLength * Math.Cos(Math.PI) && mouseX < waterArrowCenterX - wp[7] + waterArrowLength * Math.Cos((Math.PI / 1)) + wp[2] && mouseY > waterArrowCenterY + hp[1] + waterArrowLength * Math.Sin((Math.PI / 1)) && mouseY < waterArrowCenterY + hp[1] + waterArrowLength * Math.Sin(Math.PI) + hp[2]) {
+			if (mouseX > waterArrowCenterX - wp[7] + waterArrowLength * Math.Cos(Math.PI) && mouseX < waterArrowCenterX - wp[7] + waterArrowLength * Math.Cos(Math.PI) + wp[2] && mouseY > waterArrowCenterY + hp[1] + waterArrowLength * Math.Sin(Math.PI) && mouseY < waterArrowCenterY + hp[1] + waterArrowLength * Math.Sin(Math.PI) + hp[2]) {
 				switch (windWaterSelector) {
 					case 'I':
 						windDirection = windDirection - 5;
@@ -2850,7 +2850,7 @@ namespace TalviNo {
 					if (cleats[i].xValue > 0 && cleats[i].yValue > 0) {
 						switch (cleats[i].connection) {
 							case 'A':
-								dockToBoatDistance = Math.Sqrt((Math.Pow((cleats[i].xValue - (boatX - boatLength * Math.Cos(boatHeading - (Math.PI / 1) - 0.8))), 2) + Math.Pow((cleats[i].yValue - (boatY - boatLength * Math.Sin(boatHeading - (Math.PI / 1) - 0.8))), 2)));
+								dockToBoatDistance = Math.Sqrt((Math.Pow((cleats[i].xValue - (boatX - boatLength * Math.Cos(boatHeading - Math.PI - 0.8))), 2) + Math.Pow((cleats[i].yValue - (boatY - boatLength * Math.Sin(boatHeading - Math.PI - 0.8))), 2)));
 								break;
 							case 'B':
 								dockToBoatDistance = Math.Sqrt((Math.Pow((cleats[i].xValue - (boatX - boatLength * 0.9 * Math.Cos(boatHeading + 1))), 2) + Math.Pow((cleats[i].yValue - (boatY - boatLength * 0.9 * Math.Sin(boatHeading + 1))), 2)));
@@ -2865,7 +2865,7 @@ namespace TalviNo {
 						if (dockToBoatDistance > cleats[i].lineLength) {
 							switch (cleats[i].connection) {
 								case 'A':
-									dockToBoatAngle = Math.Atan((cleats[i].yValue - (boatY - boatLength * Math.Sin(boatHeading - (Math.PI / 1) - 0.8))) / (cleats[i].xValue - (boatX - boatLength * Math.Cos(boatHeading - (Math.PI / 1) - 0.8))));
+									dockToBoatAngle = Math.Atan((cleats[i].yValue - (boatY - boatLength * Math.Sin(boatHeading - Math.PI - 0.8))) / (cleats[i].xValue - (boatX - boatLength * Math.Cos(boatHeading - Math.PI - 0.8))));
 									break;
 								case 'B':
 									dockToBoatAngle = Math.Atan((cleats[i].yValue - (boatY - boatLength * 0.9 * Math.Sin(boatHeading + 1))) / (cleats[i].xValue - (boatX - boatLength * 0.9 * Math.Cos(boatHeading + 1))));
@@ -2879,8 +2879,8 @@ namespace TalviNo {
 							yDifference = Math.Abs(extra * Math.Sin(dockToBoatAngle));
 							switch (cleats[i].connection) {
 								case 'A':
-									boatBowXValue = boatX - boatLength * Math.Cos(boatHeading - (Math.PI / 1) - 0.8);
-									boatBowYValue = boatY - boatLength * Math.Sin(boatHeading - (Math.PI / 1) - 0.8);
+									boatBowXValue = boatX - boatLength * Math.Cos(boatHeading - Math.PI - 0.8);
+									boatBowYValue = boatY - boatLength * Math.Sin(boatHeading - Math.PI - 0.8);
 									break;
 								case 'B':
 									boatBowXValue = boatX - boatLength * 0.9 * Math.Cos(boatHeading + 1);
@@ -2906,7 +2906,7 @@ namespace TalviNo {
 						}
 						switch (cleats[i].connection) {
 							case 'D':
-								dockToBoatDistance = Math.Sqrt((Math.Pow((cleats[i].xValue - (boatX - boatLength * Math.Cos(boatHeading - (Math.PI / 1) + 0.8))), 2) + Math.Pow((cleats[i].yValue - (boatY - boatLength * Math.Sin(boatHeading - (Math.PI / 1) + 0.8))), 2)));
+								dockToBoatDistance = Math.Sqrt((Math.Pow((cleats[i].xValue - (boatX - boatLength * Math.Cos(boatHeading - Math.PI + 0.8))), 2) + Math.Pow((cleats[i].yValue - (boatY - boatLength * Math.Sin(boatHeading - Math.PI + 0.8))), 2)));
 								break;
 							case 'E':
 								dockToBoatDistance = Math.Sqrt((Math.Pow((cleats[i].xValue - (boatX - boatLength * 0.9 * Math.Cos(boatHeading - 1))), 2) + Math.Pow((cleats[i].yValue - (boatY - boatLength * 0.9 * Math.Sin(boatHeading - 1))), 2)));
@@ -2921,7 +2921,7 @@ namespace TalviNo {
 						if (dockToBoatDistance > cleats[i].lineLength) {
 							switch (cleats[i].connection) {
 								case 'D':
-									dockToBoatAngle = Math.Atan((cleats[i].yValue - (boatY - boatLength * Math.Sin(boatHeading - (Math.PI / 1) + 0.8))) / (cleats[i].xValue - (boatX - boatLength * Math.Cos(boatHeading - (Math.PI / 1) + 0.8))));
+									dockToBoatAngle = Math.Atan((cleats[i].yValue - (boatY - boatLength * Math.Sin(boatHeading - Math.PI + 0.8))) / (cleats[i].xValue - (boatX - boatLength * Math.Cos(boatHeading - Math.PI + 0.8))));
 									break;
 								case 'E':
 									dockToBoatAngle = Math.Atan((cleats[i].yValue - (boatY - boatLength * 0.9 * Math.Sin(boatHeading - 1))) / (cleats[i].xValue - (boatX - boatLength * 0.9 * Math.Cos(boatHeading - 1))));
@@ -2935,8 +2935,8 @@ namespace TalviNo {
 							yDifference = Math.Abs(extra * Math.Sin(dockToBoatAngle));
 							switch (cleats[i].connection) {
 								case 'D':
-									boatBowXValue = boatX - boatLength * Math.Cos(boatHeading - (Math.PI / 1) + 0.8);
-									boatBowYValue = boatY - boatLength * Math.Sin(boatHeading - (Math.PI / 1) + 0.8);
+									boatBowXValue = boatX - boatLength * Math.Cos(boatHeading - Math.PI + 0.8);
+									boatBowYValue = boatY - boatLength * Math.Sin(boatHeading - Math.PI + 0.8);
 									break;
 								case 'E':
 									boatBowXValue = boatX - boatLength * 0.9 * Math.Cos(boatHeading - 1);
