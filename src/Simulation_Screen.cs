@@ -554,7 +554,7 @@ namespace TalviNo {
 						PointF p2 = new PointF((float)(bowWake[i].xValue + bowWake[i].radius * Math.Cos(bowWake[i].angle + (Math.PI / 4))), (float)(bowWake[i].yValue + bowWake[i].radius * Math.Sin(bowWake[i].angle + (Math.PI / 4))));
 						PointF p3 = new PointF((float)(bowWake[i].xValue + bowWake[i].radius * Math.Cos(bowWake[i].angle + (Math.PI / 2))), (float)(bowWake[i].yValue + bowWake[i].radius * Math.Sin(bowWake[i].angle + (Math.PI / 2))));
 						PointF[] curvePoints = { p1, p2, p3 };
-						e.Graphics.DrawCurve(setWakeColor(bowWake[i].counter), curvePoints, 0, 2, (float)1);
+						e.Graphics.DrawCurve(setWakeColor(bowWake[i].counter), curvePoints, 0, 2, 1f);
 					}
 					if (wakeCounter >= 5) {
 						bowWake[i].radius = bowWake[i].radius + bowWake[i].radiusIncrement;
@@ -567,7 +567,7 @@ namespace TalviNo {
 						PointF p2 = new PointF((float)(sternWake[i].xValue + sternWake[i].radius * Math.Cos(sternWake[i].angle + (Math.PI / 4))), (float)(sternWake[i].yValue + sternWake[i].radius * Math.Sin(sternWake[i].angle + (Math.PI / 4))));
 						PointF p3 = new PointF((float)(sternWake[i].xValue + sternWake[i].radius * Math.Cos(sternWake[i].angle + (Math.PI / 2))), (float)(sternWake[i].yValue + sternWake[i].radius * Math.Sin(sternWake[i].angle + (Math.PI / 2))));
 						PointF[] curvePoints = { p1, p2, p3 };
-						e.Graphics.DrawCurve(setWakeColor(sternWake[i].counter), curvePoints, 0, 2, (float)1);
+						e.Graphics.DrawCurve(setWakeColor(sternWake[i].counter), curvePoints, 0, 2, 1f);
 					}
 					if (wakeCounter >= 5) {
 						sternWake[i].radius = sternWake[i].radius + sternWake[i].radiusIncrement;
@@ -633,7 +633,7 @@ namespace TalviNo {
 							PointF p2 = new PointF((float)(portWake[i].xValue + portWake[i].radius * Math.Cos(portWake[i].angle + (Math.PI / 4))), (float)(portWake[i].yValue + portWake[i].radius * Math.Sin(portWake[i].angle + (Math.PI / 4))));
 							PointF p3 = new PointF((float)(portWake[i].xValue + portWake[i].radius * Math.Cos(portWake[i].angle + (Math.PI / 2))), (float)(portWake[i].yValue + portWake[i].radius * Math.Sin(portWake[i].angle + (Math.PI / 2))));
 							PointF[] curvePoints = { p1, p2, p3 };
-							e.Graphics.DrawCurve(setWakeColor(portWake[i].counter), curvePoints, 0, 2, (float)1);
+							e.Graphics.DrawCurve(setWakeColor(portWake[i].counter), curvePoints, 0, 2, 1f);
 						}
 						if (wakeCounter >= 5) {
 							portWake[i].radius = portWake[i].radius + portWake[i].radiusIncrement;
@@ -646,7 +646,7 @@ namespace TalviNo {
 							PointF p2 = new PointF((float)(starWake[i].xValue + starWake[i].radius * Math.Cos(starWake[i].angle + (Math.PI / 4))), (float)(starWake[i].yValue + starWake[i].radius * Math.Sin(starWake[i].angle + (Math.PI / 4))));
 							PointF p3 = new PointF((float)(starWake[i].xValue + starWake[i].radius * Math.Cos(starWake[i].angle + (Math.PI / 2))), (float)(starWake[i].yValue + starWake[i].radius * Math.Sin(starWake[i].angle + (Math.PI / 2))));
 							PointF[] curvePoints = { p1, p2, p3 };
-							e.Graphics.DrawCurve(setWakeColor(starWake[i].counter), curvePoints, 0, 2, (float)1);
+							e.Graphics.DrawCurve(setWakeColor(starWake[i].counter), curvePoints, 0, 2, 1f);
 						}
 						if (wakeCounter >= 5) {
 							starWake[i].radius = starWake[i].radius + starWake[i].radiusIncrement;
@@ -686,7 +686,7 @@ namespace TalviNo {
 							PointF p2 = new PointF((float)(portWake[i].xValue + portWake[i].radius * Math.Cos(portWake[i].angle + (Math.PI / 4))), (float)(portWake[i].yValue + portWake[i].radius * Math.Sin(portWake[i].angle + (Math.PI / 4))));
 							PointF p3 = new PointF((float)(portWake[i].xValue + portWake[i].radius * Math.Cos(portWake[i].angle + (Math.PI / 2))), (float)(portWake[i].yValue + portWake[i].radius * Math.Sin(portWake[i].angle + (Math.PI / 2))));
 							PointF[] curvePoints = { p1, p2, p3 };
-							e.Graphics.DrawCurve(setWakeColor(portWake[i].counter), curvePoints, 0, 2, (float)1);
+							e.Graphics.DrawCurve(setWakeColor(portWake[i].counter), curvePoints, 0, 2, 1f);
 						}
 						if (wakeCounter >= 5) {
 							portWake[i].radius = portWake[i].radius + portWake[i].radiusIncrement;
@@ -900,7 +900,7 @@ namespace TalviNo {
 			e.Graphics.DrawString("120", smallFont, (TEXT_COLOR), (float)(windArrowCenterX + 1.5 * windDotLength * Math.Cos(5 * Math.PI / 6)), (float)(windArrowCenterY + 1.5 * windDotLength * Math.Sin(5 * Math.PI / 6)), sf);
 			e.Graphics.DrawString("150", smallFont, (TEXT_COLOR), (float)(windArrowCenterX + 1.5 * windDotLength * Math.Cos(2 * Math.PI / 3)), (float)(windArrowCenterY + 1.5 * windDotLength * Math.Sin(2 * Math.PI / 3)), sf);
 			e.Graphics.DrawString("Wind", smallFont, (TEXT_COLOR), (float)(windArrowCenterX + 1.6 * windDotLength * Math.Cos(-Math.PI / 2)), (float)(windArrowCenterY + 1.6 * windDotLength * Math.Sin(-Math.PI / 2)), sf);
-			e.Graphics.DrawString(windSpeed.ToString(), smallFont, (TEXT_COLOR), (float)windArrowCenterX, (float)windArrowCenterY, sf);
+			e.Graphics.DrawString(windSpeed.ToString(), smallFont, (TEXT_COLOR), windArrowCenterX, windArrowCenterY, sf);
 			// Water Gauge
 			e.Graphics.DrawLine(PEN_GUAGE_COLOR, (float)(waterArrowCenterX + waterDotLength / 2 * Math.Cos(TO_RADIANS * (waterDirection + 90.0))), (float)(waterArrowCenterY + waterDotLength / 2 * Math.Sin(TO_RADIANS * (waterDirection + 90.0))), (float)(waterArrowCenterX + waterDotLength * Math.Cos(TO_RADIANS * (waterDirection + 90.0))), (float)(waterArrowCenterY + waterDotLength * Math.Sin(TO_RADIANS * (waterDirection + 90.0))));
 			for (int i = -60; i <= 240; i += 30) {
@@ -925,7 +925,7 @@ namespace TalviNo {
 			e.Graphics.DrawString("120", smallFont, (TEXT_COLOR), (float)(waterArrowCenterX + 1.5 * waterDotLength * Math.Cos(5 * Math.PI / 6)), (float)(waterArrowCenterY + 1.5 * waterDotLength * Math.Sin(5 * Math.PI / 6)), sf);
 			e.Graphics.DrawString("150", smallFont, (TEXT_COLOR), (float)(waterArrowCenterX + 1.5 * waterDotLength * Math.Cos(2 * Math.PI / 3)), (float)(waterArrowCenterY + 1.5 * waterDotLength * Math.Sin(2 * Math.PI / 3)), sf);
 			e.Graphics.DrawString("Water", smallFont, (TEXT_COLOR), (float)(waterArrowCenterX + 1.6 * waterDotLength * Math.Cos(-Math.PI / 2)), (float)(waterArrowCenterY + 1.6 * waterDotLength * Math.Sin(-Math.PI / 2)), sf);
-			e.Graphics.DrawString(waterSpeed.ToString(), smallFont, (TEXT_COLOR), (float)waterArrowCenterX, (float)waterArrowCenterY, sf);
+			e.Graphics.DrawString(waterSpeed.ToString(), smallFont, (TEXT_COLOR), waterArrowCenterX, waterArrowCenterY, sf);
 			// Wind/Water Control Box
 			e.Graphics.FillRectangle(INDICATOR_COLOR, wp[10] + 3 * em_w / 2, hp[72], wp[4], hp[2]);
 			switch (windWaterSelector) {
@@ -999,15 +999,15 @@ namespace TalviNo {
 			e.Graphics.DrawString("5", smallFont, (TEXT_COLOR), (float)(speedometerArrowCenterX + 1.5 * speedometerDotLength * Math.Cos(5 * Math.PI / 6)), (float)(speedometerArrowCenterY + 1.5 * speedometerDotLength * Math.Sin(5 * Math.PI / 6)), sf);
 			e.Graphics.DrawString("0", smallFont, (TEXT_COLOR), (float)(speedometerArrowCenterX + 1.5 * speedometerDotLength * Math.Cos(2 * Math.PI / 3)), (float)(speedometerArrowCenterY + 1.5 * speedometerDotLength * Math.Sin(2 * Math.PI / 3)), sf);
 			e.Graphics.DrawString("Knots", smallFont, (TEXT_COLOR), (float)(speedometerArrowCenterX + 1.7 * speedometerDotLength * Math.Cos(Math.PI / 2)), (float)(speedometerArrowCenterY + 1.7 * speedometerDotLength * Math.Sin(Math.PI / 2)), sf);
-			e.Graphics.DrawString(Math.Abs(Math.Round(boatSpeed * 2 / 3 * Weight_Factor)).ToString(), smallFont, (TEXT_COLOR), (float)speedometerArrowCenterX, (float)speedometerArrowCenterY, sf);
+			e.Graphics.DrawString(Math.Abs(Math.Round(boatSpeed * 2 / 3 * Weight_Factor)).ToString(), smallFont, (TEXT_COLOR), speedometerArrowCenterX, speedometerArrowCenterY, sf);
 			sf.Dispose();
 			//thrusters
 			if (thrusters != "No Thrusters") {
-				e.Graphics.DrawString("Thrusters", mediumFont, (TEXT_COLOR), (float)(thrustersX - wp[11]), (float)thrustersY);
+				e.Graphics.DrawString("Thrusters", mediumFont, (TEXT_COLOR), thrustersX - wp[11], thrustersY);
 			}
 			if (thrusters == "Bow and Stern Thrusters" || thrusters == "Bow only Thrusters") {
 				e.Graphics.FillRectangle(INDICATOR_COLOR, thrustersX - wp[3], thrustersY - hp[1], wp[6], hp[2]);
-				e.Graphics.DrawString("Bow", mediumFont, (TEXT_COLOR), (float)(thrustersX + wp[4]), (float)(thrustersY - hp[2]));
+				e.Graphics.DrawString("Bow", mediumFont, (TEXT_COLOR), thrustersX + wp[4], thrustersY - hp[2]);
 				switch (bowThruster) {
 					case 'L':
 						e.Graphics.FillRectangle(WHEEL_SHIFTER_COLOR, thrustersX - wp[3], thrustersY - hp[1], wp[1], hp[2]);
@@ -1022,7 +1022,7 @@ namespace TalviNo {
 			}
 			if (thrusters == "Bow and Stern Thrusters" || thrusters == "Stern only Thrusters") {
 				e.Graphics.FillRectangle(INDICATOR_COLOR, thrustersX - wp[3], thrustersY + hp[3], wp[6], hp[2]);
-				e.Graphics.DrawString("Stern", mediumFont, (TEXT_COLOR), (float)(thrustersX + wp[4]), (float)(thrustersY + hp[2]));
+				e.Graphics.DrawString("Stern", mediumFont, (TEXT_COLOR), thrustersX + wp[4], thrustersY + hp[2]);
 				switch (sternThruster) {
 					case 'L':
 						e.Graphics.FillRectangle(WHEEL_SHIFTER_COLOR, thrustersX - wp[3], thrustersY + hp[3], wp[1], hp[2]);
@@ -1049,14 +1049,14 @@ namespace TalviNo {
 				if (CONTROLS == "Twin Engine Inboard with Integrated Controls") {
 					e.Graphics.FillRectangle(INDICATOR_COLOR, wp[throttleShifterWidthOffset + 9], hp[throttleShifterHeightOffset - 18], wp[1], hp[34]);
 				}
-				e.Graphics.DrawString("Throttles/", mediumFont, TEXT_COLOR, (float)(wp[throttleShifterWidthOffset - 3] - em_w / 2), (float)hp[throttleShifterHeightOffset - 5]);
-				e.Graphics.DrawString("Shifters", mediumFont, TEXT_COLOR, (float)(wp[throttleShifterWidthOffset - 3] - em_w / 2), (float)hp[throttleShifterHeightOffset - 1]);
-				e.Graphics.DrawString("F", mediumFont, TEXT_COLOR, (float)(wp[throttleShifterWidthOffset + 7] - 5 * em_w / 8), (float)(hp[throttleShifterHeightOffset - 19] + 3 * em_h / 2));
-				e.Graphics.DrawString("N", mediumFont, TEXT_COLOR, (float)(wp[throttleShifterWidthOffset + 7] - 5 * em_w / 8), (float)(hp[throttleShifterHeightOffset - 3] + 3 * em_h / 2));
-				e.Graphics.DrawString("R", mediumFont, TEXT_COLOR, (float)(wp[throttleShifterWidthOffset + 7] - 5 * em_w / 8), (float)(hp[throttleShifterHeightOffset + 13] + 3 * em_h / 2));
-				e.Graphics.DrawString(leftThrottle.ToString(), largeFont, TEXT_COLOR, (float)wp[throttleShifterWidthOffset + 4], (float)hp[throttleShifterHeightOffset - 21]);
+				e.Graphics.DrawString("Throttles/", mediumFont, TEXT_COLOR, wp[throttleShifterWidthOffset - 3] - em_w / 2, hp[throttleShifterHeightOffset - 5]);
+				e.Graphics.DrawString("Shifters", mediumFont, TEXT_COLOR, wp[throttleShifterWidthOffset - 3] - em_w / 2, hp[throttleShifterHeightOffset - 1]);
+				e.Graphics.DrawString("F", mediumFont, TEXT_COLOR, wp[throttleShifterWidthOffset + 7] - 5 * em_w / 8, hp[throttleShifterHeightOffset - 19] + 3 * em_h / 2);
+				e.Graphics.DrawString("N", mediumFont, TEXT_COLOR, wp[throttleShifterWidthOffset + 7] - 5 * em_w / 8, hp[throttleShifterHeightOffset - 3] + 3 * em_h / 2);
+				e.Graphics.DrawString("R", mediumFont, TEXT_COLOR, wp[throttleShifterWidthOffset + 7] - 5 * em_w / 8, hp[throttleShifterHeightOffset + 13] + 3 * em_h / 2);
+				e.Graphics.DrawString(leftThrottle.ToString(), largeFont, TEXT_COLOR, wp[throttleShifterWidthOffset + 4], hp[throttleShifterHeightOffset - 21]);
 				if (CONTROLS == "Twin Engine Inboard with Integrated Controls") {
-					e.Graphics.DrawString(rightThrottle.ToString(), largeFont, TEXT_COLOR, (float)wp[throttleShifterWidthOffset + 8], (float)hp[throttleShifterHeightOffset - 21]);
+					e.Graphics.DrawString(rightThrottle.ToString(), largeFont, TEXT_COLOR, wp[throttleShifterWidthOffset + 8], hp[throttleShifterHeightOffset - 21]);
 				}
 				switch (leftShifter) {
 					case 'F':
@@ -1086,19 +1086,19 @@ namespace TalviNo {
 			else if (CONTROLS == "Twin Engine Inboard with Separate Shifters/Throttles" || CONTROLS == "Single Engine I/O with Separate Shifter/Throttle") {
 				e.Graphics.FillRectangle(INDICATOR_COLOR, wp[throttleShifterWidthOffset + 5], hp[throttleShifterHeightOffset - 4], wp[1], hp[20]);
 				if (CONTROLS == "Twin Engine Inboard with Separate Shifters/Throttles") {
-					e.Graphics.DrawString("Shifters", largeFont, TEXT_COLOR, (float)(wp[throttleShifterWidthOffset + 4] + em_w), (float)hp[throttleShifterHeightOffset - 10]);
-					e.Graphics.DrawString("Throttles", largeFont, TEXT_COLOR, (float)(wp[throttleShifterWidthOffset + 14]), (float)hp[throttleShifterHeightOffset - 10]);
+					e.Graphics.DrawString("Shifters", largeFont, TEXT_COLOR, wp[throttleShifterWidthOffset + 4] + em_w, hp[throttleShifterHeightOffset - 10]);
+					e.Graphics.DrawString("Throttles", largeFont, TEXT_COLOR, wp[throttleShifterWidthOffset + 14], hp[throttleShifterHeightOffset - 10]);
 				}
 				else {
-					e.Graphics.DrawString("Shifter", largeFont, TEXT_COLOR, (float)(wp[throttleShifterWidthOffset + 2] + em_w), (float)hp[throttleShifterHeightOffset - 10]);
-					e.Graphics.DrawString("Throttle", largeFont, TEXT_COLOR, (float)(wp[throttleShifterWidthOffset + 13]), (float)hp[throttleShifterHeightOffset - 10]);
+					e.Graphics.DrawString("Shifter", largeFont, TEXT_COLOR, wp[throttleShifterWidthOffset + 2] + em_w, hp[throttleShifterHeightOffset - 10]);
+					e.Graphics.DrawString("Throttle", largeFont, TEXT_COLOR, wp[throttleShifterWidthOffset + 13], hp[throttleShifterHeightOffset - 10]);
 				}
-				e.Graphics.DrawString("F", mediumFont, TEXT_COLOR, (float)(wp[throttleShifterWidthOffset + 7] - 5 * em_w / 8), (float)(hp[throttleShifterHeightOffset - 4] - em_h / 2));
-				e.Graphics.DrawString("N", mediumFont, TEXT_COLOR, (float)(wp[throttleShifterWidthOffset + 7] - 5 * em_w / 8), (float)(hp[throttleShifterHeightOffset + 5] - em_h / 2));
-				e.Graphics.DrawString("R", mediumFont, TEXT_COLOR, (float)(wp[throttleShifterWidthOffset + 7] - 5 * em_w / 8), (float)(hp[throttleShifterHeightOffset + 14] - em_h / 2));
+				e.Graphics.DrawString("F", mediumFont, TEXT_COLOR, wp[throttleShifterWidthOffset + 7] - 5 * em_w / 8, hp[throttleShifterHeightOffset - 4] - em_h / 2);
+				e.Graphics.DrawString("N", mediumFont, TEXT_COLOR, wp[throttleShifterWidthOffset + 7] - 5 * em_w / 8, hp[throttleShifterHeightOffset + 5] - em_h / 2);
+				e.Graphics.DrawString("R", mediumFont, TEXT_COLOR, wp[throttleShifterWidthOffset + 7] - 5 * em_w / 8, hp[throttleShifterHeightOffset + 14] - em_h / 2);
 				if (CONTROLS == "Twin Engine Inboard with Separate Shifters/Throttles") {
-					e.Graphics.DrawString("L", largeFont, TEXT_COLOR, (float)(wp[throttleShifterWidthOffset + 5] - em_w / 2), (float)hp[throttleShifterHeightOffset - 7]);
-					e.Graphics.DrawString("R", largeFont, TEXT_COLOR, (float)(wp[throttleShifterWidthOffset + 9] - em_w / 2), (float)hp[throttleShifterHeightOffset - 7]);
+					e.Graphics.DrawString("L", largeFont, TEXT_COLOR, wp[throttleShifterWidthOffset + 5] - em_w / 2, hp[throttleShifterHeightOffset - 7]);
+					e.Graphics.DrawString("R", largeFont, TEXT_COLOR, wp[throttleShifterWidthOffset + 9] - em_w / 2, hp[throttleShifterHeightOffset - 7]);
 					e.Graphics.FillRectangle(INDICATOR_COLOR, wp[throttleShifterWidthOffset + 9], hp[throttleShifterHeightOffset - 4], wp[1], hp[20]);
 				}
 				switch (leftShifter) {
@@ -1125,11 +1125,11 @@ namespace TalviNo {
 							break;
 					}
 				}
-				e.Graphics.DrawString(leftThrottle.ToString(), largeFont, TEXT_COLOR, (float)(wp[throttleShifterWidthOffset + 14]), (float)hp[throttleShifterHeightOffset - 7]);
+				e.Graphics.DrawString(leftThrottle.ToString(), largeFont, TEXT_COLOR, wp[throttleShifterWidthOffset + 14], hp[throttleShifterHeightOffset - 7]);
 				e.Graphics.FillRectangle(INDICATOR_COLOR, wp[throttleShifterWidthOffset + 15], hp[throttleShifterHeightOffset - 4], wp[1], hp[20]);
 				if (CONTROLS == "Twin Engine Inboard with Separate Shifters/Throttles") {
 					e.Graphics.FillRectangle(INDICATOR_COLOR, wp[throttleShifterWidthOffset + 19], hp[throttleShifterHeightOffset - 4], wp[1], hp[20]);
-					e.Graphics.DrawString(rightThrottle.ToString(), largeFont, TEXT_COLOR, (float)(wp[throttleShifterWidthOffset + 18]), (float)hp[throttleShifterHeightOffset - 7]);
+					e.Graphics.DrawString(rightThrottle.ToString(), largeFont, TEXT_COLOR, wp[throttleShifterWidthOffset + 18], hp[throttleShifterHeightOffset - 7]);
 					e.Graphics.FillRectangle(WHEEL_SHIFTER_COLOR, wp[throttleShifterWidthOffset + 18], hp[throttleShifterHeightOffset + 14] - (rightThrottle - 600) / 200 * (hp[2] + em_h), wp[3], hp[2]);
 				}
 				e.Graphics.FillRectangle(WHEEL_SHIFTER_COLOR, wp[throttleShifterWidthOffset + 14], hp[throttleShifterHeightOffset + 14] - (leftThrottle - 600) / 200 * (hp[2] + em_h), wp[3], hp[2]);
@@ -1186,7 +1186,7 @@ namespace TalviNo {
 									else {
 										linePen = PEN_SLACK_LINE_COLOR;
 									}
-									e.Graphics.DrawLine(linePen, (float)(boatX - boatLength * Math.Cos(boatHeading - Math.PI - 0.8)), (float)(boatY - boatLength * Math.Sin(boatHeading - Math.PI - 0.8)), (float)(cleats[i].xValue), (float)(cleats[i].yValue));
+									e.Graphics.DrawLine(linePen, (float)(boatX - boatLength * Math.Cos(boatHeading - Math.PI - 0.8)), (float)(boatY - boatLength * Math.Sin(boatHeading - Math.PI - 0.8)), cleats[i].xValue, cleats[i].yValue);
 									break;
 								case 'B':
 									if (cleats[i].lineLength == MAX_LINE_LENGTH) {
@@ -1199,7 +1199,7 @@ namespace TalviNo {
 									else {
 										linePen = PEN_SLACK_LINE_COLOR;
 									}
-									e.Graphics.DrawLine(linePen, (float)(boatX - boatLength * 0.9 * Math.Cos(boatHeading + 1)), (float)(boatY - boatLength * 0.9 * Math.Sin(boatHeading + 1)), (float)(cleats[i].xValue), (float)(cleats[i].yValue));
+									e.Graphics.DrawLine(linePen, (float)(boatX - boatLength * 0.9 * Math.Cos(boatHeading + 1)), (float)(boatY - boatLength * 0.9 * Math.Sin(boatHeading + 1)), cleats[i].xValue, cleats[i].yValue);
 									break;
 
 								case 'C':
@@ -1213,7 +1213,7 @@ namespace TalviNo {
 									else {
 										linePen = PEN_SLACK_LINE_COLOR;
 									}
-									e.Graphics.DrawLine(linePen, (float)(boatX - boatLength * 2.0f * Math.Cos(boatHeading + 0.4)), (float)(boatY - boatLength * 2.0f * Math.Sin(boatHeading + 0.4)), (float)(cleats[i].xValue), (float)(cleats[i].yValue));
+									e.Graphics.DrawLine(linePen, (float)(boatX - boatLength * 2.0f * Math.Cos(boatHeading + 0.4)), (float)(boatY - boatLength * 2.0f * Math.Sin(boatHeading + 0.4)), cleats[i].xValue, cleats[i].yValue);
 									break;
 							}
 						}
@@ -1230,7 +1230,7 @@ namespace TalviNo {
 									else {
 										linePen = PEN_SLACK_LINE_COLOR;
 									}
-									e.Graphics.DrawLine(linePen, (float)(boatX - boatLength * Math.Cos(boatHeading + Math.PI + 0.8)), (float)(boatY - boatLength * Math.Sin(boatHeading + Math.PI + 0.8)), (float)(cleats[i].xValue), (float)(cleats[i].yValue));
+									e.Graphics.DrawLine(linePen, (float)(boatX - boatLength * Math.Cos(boatHeading + Math.PI + 0.8)), (float)(boatY - boatLength * Math.Sin(boatHeading + Math.PI + 0.8)), cleats[i].xValue, cleats[i].yValue);
 									break;
 								case 'E':
 									if (cleats[i].lineLength == MAX_LINE_LENGTH) {
@@ -1243,7 +1243,7 @@ namespace TalviNo {
 									else {
 										linePen = PEN_SLACK_LINE_COLOR;
 									}
-									e.Graphics.DrawLine(linePen, (float)(boatX - boatLength * 0.9 * Math.Cos(boatHeading - 1)), (float)(boatY - boatLength * 0.9 * Math.Sin(boatHeading - 1)), (float)(cleats[i].xValue), (float)(cleats[i].yValue));
+									e.Graphics.DrawLine(linePen, (float)(boatX - boatLength * 0.9 * Math.Cos(boatHeading - 1)), (float)(boatY - boatLength * 0.9 * Math.Sin(boatHeading - 1)), cleats[i].xValue, cleats[i].yValue);
 									break;
 
 								case 'F':
@@ -1256,7 +1256,7 @@ namespace TalviNo {
 									else {
 										linePen = PEN_SLACK_LINE_COLOR;
 									}
-									e.Graphics.DrawLine(linePen, (float)(boatX - boatLength * 2.0f * Math.Cos(boatHeading - 0.4)), (float)(boatY - boatLength * 2.0f * Math.Sin(boatHeading - 0.4)), (float)(cleats[i].xValue), (float)(cleats[i].yValue));
+									e.Graphics.DrawLine(linePen, (float)(boatX - boatLength * 2.0f * Math.Cos(boatHeading - 0.4)), (float)(boatY - boatLength * 2.0f * Math.Sin(boatHeading - 0.4)), cleats[i].xValue, cleats[i].yValue);
 									break;
 							}
 						}
@@ -2623,28 +2623,28 @@ namespace TalviNo {
 									questionBottomLeft = fixedBoats[k].yValue - boatLength * 1.0 * Math.Sin(fixedBoatAngle + 1.0);
 									questionBottomRight = fixedBoats[k].yValue - boatLength * 1.0 * Math.Sin(fixedBoatAngle - 1.0);
 									questionTopRight = fixedBoats[k].xValue - boatLength * 1.92 * Math.Cos(fixedBoatAngle + Math.PI);
-									questionTopLeft = fixedBoats[k].xValue - boatLength * 2.6 * Math.Cos((double)fixedBoatAngle);
+									questionTopLeft = fixedBoats[k].xValue - boatLength * 2.6 * Math.Cos(fixedBoatAngle);
 									break;
 								case 'S':
 									fixedBoatAngle = 1.5707964f; // 90 degrees
 									questionTopRight = fixedBoats[k].xValue - boatLength * 1.0 * Math.Cos(fixedBoatAngle + 1.0);
 									questionTopLeft = fixedBoats[k].xValue - boatLength * 1.0 * Math.Cos(fixedBoatAngle - 1.0);
 									questionBottomRight = fixedBoats[k].yValue - boatLength * 1.92 * Math.Sin(fixedBoatAngle + Math.PI);
-									questionBottomLeft = fixedBoats[k].yValue - boatLength * 2.6 * Math.Sin((double)fixedBoatAngle);
+									questionBottomLeft = fixedBoats[k].yValue - boatLength * 2.6 * Math.Sin(fixedBoatAngle);
 									break;
 								case 'W':
 									fixedBoatAngle = 3.1415927f; // 180 degrees
 									questionBottomRight = fixedBoats[k].yValue - boatLength * 1.0 * Math.Sin(fixedBoatAngle + 1.0);
 									questionBottomLeft = fixedBoats[k].yValue - boatLength * 1.0 * Math.Sin(fixedBoatAngle - 1.0);
 									questionTopLeft = fixedBoats[k].xValue - boatLength * 1.92 * Math.Cos(fixedBoatAngle + Math.PI);
-									questionTopRight = fixedBoats[k].xValue - boatLength * 2.6 * Math.Cos((double)fixedBoatAngle);
+									questionTopRight = fixedBoats[k].xValue - boatLength * 2.6 * Math.Cos(fixedBoatAngle);
 									break;
 								case 'N':
 									fixedBoatAngle = 4.712389f; // 270 degrees
 									questionTopLeft = fixedBoats[k].xValue - boatLength * 1.0 * Math.Cos(fixedBoatAngle + 1.0);
 									questionTopRight = fixedBoats[k].xValue - boatLength * 1.0 * Math.Cos(fixedBoatAngle - 1.0);
 									questionBottomLeft = fixedBoats[k].yValue - boatLength * 1.92 * Math.Sin(fixedBoatAngle + Math.PI);
-									questionBottomRight = fixedBoats[k].yValue - boatLength * 2.6 * Math.Sin((double)fixedBoatAngle);
+									questionBottomRight = fixedBoats[k].yValue - boatLength * 2.6 * Math.Sin(fixedBoatAngle);
 									break;
 							}
 							if (xDotCoordinate >= questionTopLeft && xDotCoordinate <= questionTopRight && yDotCoordinate >= questionBottomLeft && yDotCoordinate <= questionBottomRight) {
