@@ -2420,11 +2420,11 @@ namespace TalviNo {
 				// Rotation with Bow Driving Thrusters
 				if (bowThruster == 'R' && sternThruster == 'N') {
 					sternRotation = 500;
-					headingIncrement = headingIncrement + 0.005;
+					headingIncrement = headingIncrement + thrusterRotationConstant;
 				}
 				if (bowThruster == 'L' && sternThruster == 'N') {
 					sternRotation = 500;
-					headingIncrement = headingIncrement - 0.005;
+					headingIncrement = headingIncrement - thrusterRotationConstant;
 				}
 				// Rotation with Bow and Stern Driving Thrusters
 				if (bowThruster == 'R' && sternThruster == 'L') {
@@ -2449,10 +2449,10 @@ namespace TalviNo {
 				}
 				// Rotation with Stern Driving Thrusters
 				if (bowThruster == 'N' && sternThruster == 'L') {
-					headingIncrement = headingIncrement + 0.005;
+					headingIncrement = headingIncrement + thrusterRotationConstant;
 				}
 				if (bowThruster == 'N' && sternThruster == 'R') {
-					headingIncrement = headingIncrement - 0.005;
+					headingIncrement = headingIncrement - thrusterRotationConstant;
 				}
 				// Rotation with Bow and Stern Driving Thrusters
 				if (bowThruster == 'L' && sternThruster == 'R') {
@@ -2714,16 +2714,16 @@ namespace TalviNo {
 						boatX = oldX + (newlyMovedDistance);
 						boatHeading = oldBoatHeading;
 						if (boatHeading > 0 && boatHeading < (Math.PI / 2)) {
-							boatHeading = boatHeading + 0.01;
+							boatHeading = boatHeading + collisionCorrection;
 						}
 						else if (boatHeading > (Math.PI / 2) && boatHeading < (Math.PI)) {
-							boatHeading = boatHeading - 0.01;
+							boatHeading = boatHeading - collisionCorrection;
 						}
 						else if (boatHeading > (Math.PI) && boatHeading < (3 * Math.PI / 2)) {
-							boatHeading = boatHeading + 0.01;
+							boatHeading = boatHeading + collisionCorrection;
 						}
 						else if (boatHeading > (3 * Math.PI / 2) && boatHeading < (2 * Math.PI)) {
-							boatHeading = boatHeading - 0.01;
+							boatHeading = boatHeading - collisionCorrection;
 						}
 						break;
 					case 2: // Bottom-Center Collision Response
@@ -2731,16 +2731,16 @@ namespace TalviNo {
 						boatY = oldY + (newlyMovedDistance);
 						boatHeading = oldBoatHeading;
 						if (boatHeading > 0 && boatHeading < (Math.PI / 2)) {
-							boatHeading = boatHeading - 0.01;
+							boatHeading = boatHeading - collisionCorrection;
 						}
 						else if (boatHeading > (Math.PI / 2) && boatHeading < (Math.PI)) {
-							boatHeading = boatHeading + 0.01;
+							boatHeading = boatHeading + collisionCorrection;
 						}
 						else if (boatHeading > (Math.PI) && boatHeading < (3 * Math.PI / 2)) {
-							boatHeading = boatHeading - 0.01;
+							boatHeading = boatHeading - collisionCorrection;
 						}
 						else if (boatHeading > (3 * Math.PI / 2) && boatHeading < (2 * Math.PI)) {
-							boatHeading = boatHeading + 0.01;
+							boatHeading = boatHeading + collisionCorrection;
 						}
 						break;
 					case 3: //Bottom-Left Collision Response
@@ -2752,31 +2752,31 @@ namespace TalviNo {
 						boatX = oldX - (newlyMovedDistance);
 						boatHeading = oldBoatHeading;
 						if (boatHeading > 0 && boatHeading < (Math.PI / 2)) {
-							boatHeading = boatHeading + 0.01;
+							boatHeading = boatHeading + collisionCorrection;
 						}
 						else if (boatHeading > (Math.PI / 2) && boatHeading < (Math.PI)) {
-							boatHeading = boatHeading - 0.01;
+							boatHeading = boatHeading - collisionCorrection;
 						}
 						else if (boatHeading > (Math.PI) && boatHeading < (3 * Math.PI / 2)) {
-							boatHeading = boatHeading + 0.01;
+							boatHeading = boatHeading + collisionCorrection;
 						}
 						else if (boatHeading > (3 * Math.PI / 2) && boatHeading < (2 * Math.PI)) {
-							boatHeading = boatHeading - 0.01;
+							boatHeading = boatHeading - collisionCorrection;
 						}
 						break;
 					case 5: // Center Collision Response
 						boatHeading = oldBoatHeading;
 						if (boatHeading > 0 && boatHeading < (Math.PI / 2)) {
-							boatHeading = boatHeading + 0.01;
+							boatHeading = boatHeading + collisionCorrection;
 						}
 						else if (boatHeading > (Math.PI / 2) && boatHeading < (Math.PI)) {
-							boatHeading = boatHeading - 0.01;
+							boatHeading = boatHeading - collisionCorrection;
 						}
 						else if (boatHeading > (Math.PI) && boatHeading < (3 * Math.PI / 2)) {
-							boatHeading = boatHeading + 0.01;
+							boatHeading = boatHeading + collisionCorrection;
 						}
 						else if (boatHeading > (3 * Math.PI / 2) && boatHeading < (2 * Math.PI)) {
-							boatHeading = boatHeading - 0.01;
+							boatHeading = boatHeading - collisionCorrection;
 						}
 						break;
 					case 6: // Top-Right Collision Response
@@ -2791,16 +2791,16 @@ namespace TalviNo {
 						boatY = oldY - (newlyMovedDistance);
 						boatHeading = oldBoatHeading;
 						if (boatHeading > 0 && boatHeading < (Math.PI / 2)) {
-							boatHeading = boatHeading - 0.01;
+							boatHeading = boatHeading - collisionCorrection;
 						}
 						else if (boatHeading > (Math.PI / 2) && boatHeading < (Math.PI)) {
-							boatHeading = boatHeading + 0.01;
+							boatHeading = boatHeading + collisionCorrection;
 						}
 						else if (boatHeading > (Math.PI) && boatHeading < (3 * Math.PI / 2)) {
-							boatHeading = boatHeading - 0.01;
+							boatHeading = boatHeading - collisionCorrection;
 						}
 						else if (boatHeading > (3 * Math.PI / 2) && boatHeading < (2 * Math.PI)) {
-							boatHeading = boatHeading + 0.01;
+							boatHeading = boatHeading + collisionCorrection;
 						}
 						break;
 					case 9: // Top-Left Collision Response
@@ -2810,16 +2810,16 @@ namespace TalviNo {
 					case 10: // Top-Center and Top-Right Collision Response
 						boatHeading = oldBoatHeading;
 						if (boatHeading > 0 && boatHeading < (Math.PI / 2)) {
-							boatHeading = boatHeading - 0.01;
+							boatHeading = boatHeading - collisionCorrection;
 						}
 						else if (boatHeading > (Math.PI / 2) && boatHeading < (Math.PI)) {
-							boatHeading = boatHeading + 0.01;
+							boatHeading = boatHeading + collisionCorrection;
 						}
 						else if (boatHeading > (Math.PI) && boatHeading < (3 * Math.PI / 2)) {
-							boatHeading = boatHeading - 0.01;
+							boatHeading = boatHeading - collisionCorrection;
 						}
 						else if (boatHeading > (3 * Math.PI / 2) && boatHeading < (2 * Math.PI)) {
-							boatHeading = boatHeading + 0.01;
+							boatHeading = boatHeading + collisionCorrection;
 						}
 						break;
 					case 11: // Top-Right Collision Response
