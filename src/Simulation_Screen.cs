@@ -2354,53 +2354,53 @@ namespace TalviNo {
 				oldBoatHeading = boatHeading;
 				boatSpeed = boatSpeed - (Momentum_Factor * boatSpeed) + (headingIncrement * Inertia_Factor);
 				// Amount of speed increase as throttle multiplies value to speed
-				double forwardFactor;
-				double reverseFactor;
+				double leftShifterFactor;
+				double rightShifterFactor;
 				switch (leftShifter) {
 					case 'F':
-						forwardFactor = 2;
+						leftShifterFactor = 2;
 						break;
 					case 'N':
-						forwardFactor = 1;
+						leftShifterFactor = 1;
 						break;
 					case 'R':
-						forwardFactor = 0;
+						leftShifterFactor = 0;
 						break;
 					default:
-						forwardFactor = 1;
+						leftShifterFactor = 1;
 						break;
 				}
 				switch (rightShifter) {
 					case 'F':
-						reverseFactor = 2;
+						rightShifterFactor = 2;
 						break;
 					case 'N':
-						reverseFactor = 1;
+						rightShifterFactor = 1;
 						break;
 					case 'R':
-						reverseFactor = 0;
+						rightShifterFactor = 0;
 						break;
 					default:
-						reverseFactor = 1;
+						rightShifterFactor = 1;
 						break;
 				}
 				// Rotation Code
 				if (CONTROLS == "Twin Engine Inboard with Integrated Controls" || CONTROLS == "Twin Engine Inboard with Separate Shifters/Throttles") {
 					if (boatSpeed >= 0) {
-						headingIncrement = (((forwardFactor - 1) * (leftThrottle) / 600 - (reverseFactor - 1) * (rightThrottle) / 600 + (rudderAngle / 45.0) * (boatSpeed) * Rudder_Factor) * Forward_Rotation_Factor);
+						headingIncrement = (((leftShifterFactor - 1) * (leftThrottle) / 600 - (rightShifterFactor - 1) * (rightThrottle) / 600 + (rudderAngle / 45.0) * (boatSpeed) * Rudder_Factor) * Forward_Rotation_Factor);
 					}
 					else {
-						headingIncrement = (((forwardFactor - 1) * (leftThrottle) / 600 - (reverseFactor - 1) * (rightThrottle) / 600 + (rudderAngle / 45.0) * (boatSpeed) * Rudder_Factor) * Reverse_Rotation_Factor);
+						headingIncrement = (((leftShifterFactor - 1) * (leftThrottle) / 600 - (rightShifterFactor - 1) * (rightThrottle) / 600 + (rudderAngle / 45.0) * (boatSpeed) * Rudder_Factor) * Reverse_Rotation_Factor);
 					}
-					if (Math.Abs(forwardFactor - reverseFactor) == 2) {
-						if (forwardFactor > reverseFactor && rudderAngle < 0) {
+					if (Math.Abs(leftShifterFactor - rightShifterFactor) == 2) {
+						if (leftShifterFactor > rightShifterFactor && rudderAngle < 0) {
 							headingIncrement = 0;
 							actualXChange = (boatX + boatLength * 1.2 * Math.Cos(boatHeading + Math.PI));
 							actualYChange = (boatY + boatLength * 1.2 * Math.Sin(boatHeading + Math.PI));
 							boatX = (actualXChange - boatLength * 1.2 * Math.Cos(boatHeading + Forward_Rotation_Factor + Math.PI));
 							boatY = (actualYChange - boatLength * 1.2 * Math.Sin(boatHeading + Forward_Rotation_Factor + Math.PI));
 						}
-						else if (forwardFactor < reverseFactor && rudderAngle > 0) {
+						else if (leftShifterFactor < rightShifterFactor && rudderAngle > 0) {
 							headingIncrement = 0;
 							actualXChange = (boatX + boatLength * 1.2 * Math.Cos(boatHeading + Math.PI));
 							actualYChange = (boatY + boatLength * 1.2 * Math.Sin(boatHeading + Math.PI));
